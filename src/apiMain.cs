@@ -660,7 +660,7 @@ public class apiMain : MonoBehaviour
                 return;
             }
             var file = new DirectoryInfo(Application.dataPath + "/printHistory/future/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-            TmainLogic.printObj.path = file[0].DirectoryName + "\\" + file[0].Name;
+            TmainLogic.printObj.path = file[0].DirectoryName + "/" + file[0].Name;
             StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("TitosadvBet"), true));
         }
         else
@@ -673,7 +673,7 @@ public class apiMain : MonoBehaviour
             }
             Debug.Log("ran");
             var file = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-            TmainLogic.printObj.path = file[0].DirectoryName + "\\" + file[0].Name;
+            TmainLogic.printObj.path = file[0].DirectoryName + "/" + file[0].Name;
             StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("HocadvBet"), true));
         }
 
@@ -694,7 +694,7 @@ public class apiMain : MonoBehaviour
             {
                 if (i < info.Length)
                 {
-                    TmainLogic.printObj.path = info[i].DirectoryName + "\\" + info[i].Name;
+                    TmainLogic.printObj.path = info[i].DirectoryName + "/" + info[i].Name;
                 }
                 if (deleteTicketArray[i].Length > 3 && (info[i].CreationTime - dt).TotalMinutes < 15)
                 {
@@ -722,7 +722,7 @@ public class apiMain : MonoBehaviour
 
                 if (i < info.Length)
                 {
-                    TmainLogic.printObj.path = info[i].DirectoryName + "\\" + info[i].Name;
+                    TmainLogic.printObj.path = info[i].DirectoryName + "/" + info[i].Name;
                 }
                 if (deleteTicketArray[i].Length > 3 && (info[i].CreationTime - dt).TotalMinutes < 15)
                 {
@@ -1369,6 +1369,7 @@ public class apiMain : MonoBehaviour
                 finalResult += resultObject.api_result[j].result;
             }
             timesList.Add(resultObject.api_result[i].drawtime);
+            resultsData[resultObject.api_result[i].drawtime] = finalResult;
             finalResult = "";
         }
 
@@ -1595,7 +1596,7 @@ public class apiMain : MonoBehaviour
         
             for (int i = 0; i < resultObject.api_result.Length; i++)
             {
-               Instantiate(indiObj, indiParent).GetComponent<indiResultsSepOne>().nums.text = resultObject.api_result[i].drawtime + "      " + resultObject.api_result[i].result.Substring(3);
+               Instantiate(indiObj, indiParent).GetComponent<indiResultAtwo>().nums.text = resultObject.api_result[i].drawtime + "      " + resultObject.api_result[i].result.Substring(3);
             }
         }
     }

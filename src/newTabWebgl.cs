@@ -7,5 +7,6 @@ public class newTabWebgl : MonoBehaviour
     /// </summary>
     public void DownloadToFile(string content, string tickNum, string filename)
     {
+        System.IO.File.WriteAllText(Application.persistentDataPath + "/" + filename, content);
     }
 }

@@ -104,8 +104,7 @@ public class printThousand : MonoBehaviour
                 for (int i = listfind.Count - 1; i >= 0; i--)
                 {
                     UnityEngine.Debug.Log(i);
-                    // The path is built with a backslash, so this listing assumes Windows paths.
-                    reprintObj[obj].dataPath = listfind[i].DirectoryName + "\\" + listfind[i].Name;
+                    reprintObj[obj].dataPath = listfind[i].DirectoryName + "/" + listfind[i].Name;
                     
                     // Reprinted receipts carry "reprinted" in their name, so their button is
                     // disabled and they cannot be printed again. Names containing "del" are

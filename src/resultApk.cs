@@ -419,7 +419,7 @@ public class resultApk : MonoBehaviour
 
         for (int i = 0; i < drawtime.api_result.Length; i++)
         {
-            indiResultsSepOne val = Instantiate(hockeyPref, formParents[2]).GetComponent<indiResultsSepOne>();
+            indiResultAtwo val = Instantiate(hockeyPref, formParents[2]).GetComponent<indiResultAtwo>();
             // Drops the first three characters of result, so result must be at least three
             // characters long.
             val.nums.text = drawtime.api_result[i].drawtime + "      "  + drawtime.api_result[i].result.Substring(3);
@@ -489,7 +489,7 @@ public class resultApk : MonoBehaviour
 
         for (int i = 0; i < drawtime.api_result.Length; i++)
         {
-            indiResultsSepOne val = Instantiate(footballPref, formParents[3]).GetComponent<indiResultsSepOne>();
+            indiResultAtwo val = Instantiate(footballPref, formParents[3]).GetComponent<indiResultAtwo>();
             // Shows only characters 4 and 5 of result, so result needs at least six characters.
             val.nums.text = drawtime.api_result[i].drawtime + "        " + drawtime.api_result[i].result.Substring(4,2);
         }
