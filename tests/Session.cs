@@ -28,7 +28,7 @@ public sealed class Session : IDisposable
     readonly StringWriter output = new StringWriter();
     public readonly string DataPath;
 
-    public Session(string scene, string retailer = "1001")
+    public Session(string scene, string retailer = "1001", bool serverUp = true)
     {
         int port;
         using (var probe = new TcpListener(IPAddress.Loopback, 0))
@@ -37,6 +37,10 @@ public sealed class Session : IDisposable
             port = ((IPEndPoint)probe.LocalEndpoint).Port;
         }
         server = StubServer.Start(port);
+        if (!serverUp)
+        {
+            server.Dispose();
+        }
         Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
         DataPath = Path.Combine(Path.GetTempPath(), "games-test-" + Guid.NewGuid().ToString("N"));
         foreach (string game in new[] { "thousand", "hockey", "future", "horse", "footBall" })

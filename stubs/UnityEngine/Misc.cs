@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Time, Input, Debug, Application, PlayerPrefs, JsonUtility, art (Sprite, Texture2D) and small components.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -116,21 +117,22 @@ namespace UnityEngine
         static readonly JsonSerializerOptions options = new JsonSerializerOptions
         {
             IncludeFields = true,
-            NumberHandling = JsonNumberHandling.AllowReadingFromString,
-            Converters = { new LenientString() },
+            Converters = { new LenientString(), new LenientNumbers() },
         };
 
-        /// <summary>Public fields by exact name; keys that are missing keep the field's default.</summary>
+        /// <summary>Public fields by exact name; keys that are missing (or null, for numbers) keep the field's default.
+        /// Numbers may come as strings and strings as numbers.</summary>
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
 
-        /// <summary>Numbers and booleans read into string fields as their text.</summary>
+        static string Raw(ref Utf8JsonReader reader) => Encoding.UTF8.GetString(reader.ValueSpan);
+
         sealed class LenientString : JsonConverter<string>
         {
             public override string Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options) =>
                 reader.TokenType switch
                 {
                     JsonTokenType.String => reader.GetString(),
-                    JsonTokenType.Number => Encoding.UTF8.GetString(reader.ValueSpan),
+                    JsonTokenType.Number => Raw(ref reader),
                     JsonTokenType.True => "true",
                     JsonTokenType.False => "false",
                     JsonTokenType.Null => null,
@@ -138,6 +140,39 @@ namespace UnityEngine
                 };
 
             public override void Write(Utf8JsonWriter writer, string value, JsonSerializerOptions options) => writer.WriteStringValue(value);
+        }
+
+        sealed class LenientNumbers : JsonConverterFactory
+        {
+            public override bool CanConvert(Type t) => t.IsPrimitive && t != typeof(char) && t != typeof(IntPtr) && t != typeof(UIntPtr) || t == typeof(decimal);
+            public override JsonConverter CreateConverter(Type t, JsonSerializerOptions o) =>
+                (JsonConverter)Activator.CreateInstance(typeof(Number<>).MakeGenericType(t));
+        }
+
+        sealed class Number<T> : JsonConverter<T> where T : struct
+        {
+            public override bool HandleNull => true;
+
+            public override T Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+            {
+                string text = reader.TokenType switch
+                {
+                    JsonTokenType.Number => Raw(ref reader),
+                    JsonTokenType.String => reader.GetString().Trim(),
+                    JsonTokenType.True => "true",
+                    JsonTokenType.False => "false",
+                    JsonTokenType.Null => "",
+                    _ => throw new JsonException("Expected a " + typeof(T).Name + ", got " + reader.TokenType),
+                };
+                if (text.Length == 0) return default;
+                if (typeof(T) == typeof(bool)) return (T)(object)bool.Parse(text);
+                if (typeof(T) == typeof(float) || typeof(T) == typeof(double))
+                    return (T)System.Convert.ChangeType(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), typeof(T));
+                return (T)System.Convert.ChangeType(decimal.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture), typeof(T), CultureInfo.InvariantCulture);
+            }
+
+            public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions options) =>
+                writer.WriteRawValue(System.Convert.ToString(value, CultureInfo.InvariantCulture));
         }
     }
 

@@ -112,7 +112,7 @@ namespace UnityEngine.Networking
             }
             catch (OperationCanceledException) { return "Request timeout"; }
             catch (HttpRequestException e) when (e.HttpRequestError == HttpRequestError.NameResolutionError) { return "Cannot resolve destination host"; }
-            catch (HttpRequestException e) { Console.Error.WriteLine("DBG " + method + " " + url + " " + e.Message + " / " + e.InnerException?.Message); return "Cannot connect to destination host"; }
+            catch (HttpRequestException) { return "Cannot connect to destination host"; }
         }
 
         /// <summary>With GAME_SERVER set, the same path and query on that origin (http).</summary>
