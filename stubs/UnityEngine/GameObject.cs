@@ -135,7 +135,7 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0 ? a : a / b;
 
         /// <summary>Rotates by angle degrees about axis in local space.</summary>
-        public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
+        public void Rotate(Vector3 axis, float angle) => localRotation = Quaternion.Normalize(localRotation * Quaternion.AngleAxis(angle, axis));
 
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 

@@ -172,7 +172,7 @@ namespace UnityEngine
             }
 
             public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions options) =>
-                writer.WriteRawValue(System.Convert.ToString(value, CultureInfo.InvariantCulture));
+                writer.WriteRawValue(value is bool b ? (b ? "true" : "false") : System.Convert.ToString(value, CultureInfo.InvariantCulture));
         }
     }
 
