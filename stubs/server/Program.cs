@@ -54,8 +54,9 @@ public static class StubServer
         Status.Map();
         Thousand.Map();
         ResultsApp.Map();
+        Card.Map();
+        Horse.Map();
         Football.Map();
-        // Later game modules go here, one call each: Card.Map(); Horse.Map(); Football.Map();
     }
 
     /// <summary>
