@@ -54,6 +54,7 @@ public static class StubServer
         Status.Map();
         Thousand.Map();
         ResultsApp.Map();
+        Horse.Map();
         // Later game modules go here, one call each: Card.Map(); Horse.Map(); Football.Map();
     }
 
