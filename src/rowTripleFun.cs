@@ -18,7 +18,7 @@ public class rowTripleFun : MonoBehaviour
         {
 
 
-            nextten = int.Parse( trip.allTarget[j].nameInt);
+            nextten = int.Parse( trip.allTarget[j].nameInt.TrimStart('A'));
             trip.allTarget[j].nameInt = "A" + nextten.ToString();
             trip.allTarget[j].nameText.text = "A" + nextten.ToString();
         }

@@ -228,7 +228,7 @@ public static class ThousandScene
         for (int i = 0; i < 10; i++)
         {
             string s = i.ToString();
-            logic.series[i] = Make.Toggle(s, seriesOn, _ => logic.seriesChanges());
+            logic.series[i] = Clicked(Make.Toggle(s, seriesOn), logic.seriesChanges);
             Make.Button(s, seriesName, logic.tripleLogicSeriesClear, "series " + s);
             Make.Button(s, seriesOpen, logic.tripleLogicSeries, "open " + s);
             Make.Button(s, seriesClear, () => logic.seriesIndiClear(s), "x");
@@ -247,18 +247,18 @@ public static class ThousandScene
         for (int i = 0; i < count; i++)
         {
             string s = i.ToString();
-            logic.sets[i] = Make.Toggle(s, setsOn, _ => logic.setsChanges());
+            logic.sets[i] = Clicked(Make.Toggle(s, setsOn), logic.setsChanges);
             nameButtons[i] = Make.Button(s, setName, logic.tripleLogicSetsClear, "set " + logic.alphaNames[i]);
             // Clicking a set's colour patch shows that set; tripleLogicSets takes the object's name
             // as the key's set part, which only fits digit sets (not Titos' letters).
             logic.colorSets[i] = scene == 2 ? Make.Image(s, setColor) : Make.Button(s, setColor, logic.tripleLogicSets).image;
             Make.Button(s, setClear, () => logic.setsIndiClear(s), "x");
         }
-        logic.allSets = Make.Toggle("all", sets, _ => logic.allSetsToggle());
-        logic.half = Make.Toggle("half", sets, _ => logic.allSetsToggleFirstHalf());
-        logic.secondHalf = Make.Toggle("secondHalf", sets, _ => logic.allSetsToggleSecondHalf());
-        logic.half.gameObject.SetActive(scene == 2);
-        logic.secondHalf.gameObject.SetActive(scene == 2);
+        // These reach tripleLogicSetsCheck, which parses the clicked object's name as a set index:
+        // each is named by the first set it covers (under a holder named for what it is).
+        logic.allSets = Make.Toggle("0", Make.Obj("all", sets), _ => logic.allSetsToggle());
+        logic.half = Make.Toggle("0", Make.Obj("half", sets, scene == 2), _ => logic.allSetsToggleFirstHalf());
+        logic.secondHalf = Make.Toggle("10", Make.Obj("secondHalf", sets, scene == 2), _ => logic.allSetsToggleSecondHalf());
         if (scene == 2)
         {
             // PageUp/PageDown walk Titos' twenty set buttons.
@@ -266,6 +266,23 @@ public static class ThousandScene
             pages.sets = nameButtons;
             logic.hkUP = pages;
         }
+    }
+
+    /// <summary>
+    /// A series or set toggle's handler runs on a click on it (as an EventTrigger's PointerClick
+    /// would), not when code switches the toggle: the code switches them in bulk and calls the
+    /// check handlers itself where it wants them.
+    /// </summary>
+    static Toggle Clicked(Toggle toggle, Action onClick)
+    {
+        toggle.onValueChanged.AddListener(_ =>
+        {
+            if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject == toggle.gameObject)
+            {
+                onClick();
+            }
+        });
+        return toggle;
     }
 
     static void BuildChips(apiMain api, thousandmainLogic logic)
