@@ -99,7 +99,7 @@ public static class ThousandScene
         BuildAdvance(api, logic, titos);
         BuildPrint(api, logic);
         BuildScan(api, titos);
-        BuildResultsReport(api);
+        BuildResultsReport(api, scene);
         BuildMotor(api, logic, hockey);
         if (!titos)
         {
@@ -464,7 +464,7 @@ public static class ThousandScene
         api.winrefHoc = Make.Sprite("hockeyWin");
     }
 
-    static void BuildResultsReport(apiMain api)
+    static void BuildResultsReport(apiMain api, int scene)
     {
         GameObject panel = Make.Obj("resultsPanel", null, false);
         api.resultPanel = panel;
@@ -490,21 +490,29 @@ public static class ThousandScene
         timesDrop.onValueChanged.AddListener(_ => api.timeChange());
         api.dateClear = Make.Text("date", panel);
 
+        bool hockey = scene == 3;
+        // The combination view (mainPanel: one text per series and set, thousand) and the per-draw
+        // rows (indiPanel, opened by indiresultPress); hockey lists its draws' rows straight away.
         api.mainPanel = Make.Obj("main", panel);
-        api.resultsText = Make.Texts("", api.mainPanel, 100);
+        api.resultsText = Make.Texts("", api.mainPanel, hockey ? 0 : 100);
         api.indiPanel = Make.Obj("draws", panel, false);
-        api.indiParent = Make.Obj("left", api.indiPanel).transform;
-        api.indiParentTwo = Make.Obj("right", api.indiPanel).transform;
-        GameObject byDraw = Make.Obj("byDraw", panel);
-        Make.Button("0", byDraw, api.indiresultPress, "Draws 1");
-        Make.Button("1", byDraw, api.indiresultPress, "Draws 2");
-        Make.Button("current", panel, api.currentPanel, "Current");
+        api.indiParent = Make.Obj("rows", hockey ? api.mainPanel : api.indiPanel).transform;
+        api.indiParentTwo = Make.Obj("rows2", api.indiPanel).transform;
+        if (!hockey)
+        {
+            // indiresultPress parses the clicked button's name: the half of the day's draws to list.
+            GameObject byDraw = Make.Obj("byDraw", panel);
+            Make.Button("0", byDraw, api.indiresultPress, "Draws 1");
+            Make.Button("1", byDraw, api.indiresultPress, "Draws 2");
+            Make.Button("current", panel, api.currentPanel, "Current");
+        }
         Make.Button("exit", panel, api.exitResults, "Exit");
 
-        // A result row: number texts for the split rows (indiResultsSep) and one text (indiResultAtwo).
+        // A result row: its texts as indiResultsSep (thousand: time, then one per series; Titos: time
+        // and numbers) and its first one as indiResultAtwo (hockey: time and number).
         GameObject row = Make.Obj("resultRow", prefabsHolder);
         indiResultsSep sep = row.AddComponent<indiResultsSep>();
-        sep.nums = Make.Texts("", row, 11);
+        sep.nums = Make.Texts("", row, hockey ? 1 : scene == 2 ? 2 : 11);
         row.AddComponent<indiResultAtwo>().nums = sep.nums[0];
         api.indiObj = row;
     }
