@@ -517,6 +517,10 @@ public static class ThousandScene
         api.indiObj = row;
     }
 
+    /// <summary>
+    /// The motor panel (hockey's three-digit mode). Every screen carries it: apiMain clears it after
+    /// advance tickets and at the draw's end whatever the screen.
+    /// </summary>
     static void BuildMotor(apiMain api, thousandmainLogic logic, bool hockey)
     {
         GameObject motor = Make.Obj("motor", null, false);
