@@ -572,7 +572,7 @@ public class apiMain : MonoBehaviour
         {
             label.text = "1";
         }
-        if(TmainLogic.sceneNum == 2){
+        if(TmainLogic.sceneNum < 3){
             StartCoroutine(resultsFunc());
         }
         else{
@@ -583,7 +583,7 @@ public class apiMain : MonoBehaviour
     //function for date change in results report
     public void dateChange()
     {
-        if(TmainLogic.sceneNum == 2){
+        if(TmainLogic.sceneNum < 3){
             StartCoroutine(resultsFunc());
         }
         else{
