@@ -14,6 +14,17 @@ using Xunit;
 
 public class ThousandTicketTests
 {
+    /// <summary>Betting closes 15 s before each draw (advance draws earlier): a test that would
+    /// start in the last 30 s of a quarter hour starts in the next one.</summary>
+    public ThousandTicketTests()
+    {
+        double left = 900 - DateTime.Now.TimeOfDay.TotalSeconds % 900;
+        if (left < 30)
+        {
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(left + 1));
+        }
+    }
+
     static string Line(string path, string shown) => path + ": " + shown;
 
     static apiMain Api => GameObject.Find("api").GetComponent<apiMain>();
@@ -73,6 +84,151 @@ public class ThousandTicketTests
             Assert.Contains(Line("noBalance/text", "text=\"Not enough balance\""), screen);
             Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Equal(3, Tickets(s, "future").Length);
+        }
+    }
+
+    [Fact]
+    public void Job09_DeleteCancelsTheLastTicketOrTheAdvanceTicketsWithRefund()
+    {
+        using (var s = new Session("titos"))
+        {
+            string screen = s.Run("wait 0.2", "type grid/12 3", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5", "screen");
+            Assert.Contains(Line("ticketDeleted/text", "text=\"Ticket deleted\""), screen);
+            Assert.Contains(Line("hud/balance", "text=\"10000\""), screen);
+            Assert.Contains(Line("actions/delete", "interactable=false"), screen);
+            Assert.EndsWith("(6(  deleted.pdf", Tickets(s, "future").Single());
+
+            s.Run("type grid/13 4", "type advanceDraws 2", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5");
+            Assert.Equal(3, Tickets(s, "future").Count(f => f.EndsWith("  deleted.pdf")));
+            Assert.Equal("10000", Text("hud/balance"));
+            Assert.True(Ledger.Tickets("Titos").All(t => t.Cancelled));
+        }
+    }
+
+    [Fact]
+    public void Job10_ScanShowsNotDeclaredThenTheWinWhichIsClaimedOnce()
+    {
+        using (var s = new Session("titos"))
+        {
+            int n = DrawResults.Titos(Draws.Next())[0];
+            s.Run("wait 0.2", "type " + Cell(n) + " 1", "click actions/print", "wait 0.5");
+            string scan = "type scan/ticket 15T" + Text("hud/lastTicket");
+            string screen = s.Run(scan, "wait 0.5", "screen");
+            Assert.Contains(Line("scanResult/image", "sprite=notDeclared"), screen);
+
+            Clock.Advance(15);
+            screen = s.Run("click scan/go", "wait 0.5", "screen");
+            Assert.Contains(Line("scanResult/info/points", "text=\"Win Points : 180\""), screen);
+            Assert.Contains(Line("scanResult/info/numbers", "text=\"A" + n.ToString("D2") + " \""), screen);
+            Assert.Contains(Line("scanResult/status", "sprite=winText"), screen);
+            screen = s.Run("click scanResult/claim", "wait 0.5", "screen");
+            Assert.Contains(Line("hud/balance", "text=\"10178\""), screen);
+            Assert.Contains(Line("scan/ticket", "input=\"\" interactable=true"), screen);
+
+            // The panel's end event hides it; scanning again finds the ticket claimed.
+            s.Run("call api apiMain.gifDone");
+            Assert.False(Active("scanResult"));
+            screen = s.Run(scan, "wait 0.5", "screen");
+            Assert.Contains(Line("scanResult/image", "sprite=alreadyClaimed"), screen);
+        }
+    }
+
+    [Fact]
+    public void Job11_ResultsReportByDateTimeAndDraw()
+    {
+        using (var s = new Session("thousand"))
+        {
+            DateTime latest = Draws.Latest().Value, quarterPastNine = latest.Date.AddHours(9.25);
+            string screen = s.Run("wait 0.2", "click actions/results", "wait 0.5", "screen");
+            Assert.Contains(Line("resultsPanel/date", "text=\"" + latest.ToString("yyyy - MM - dd") + "\""), screen);
+            Assert.Contains(Line("resultsPanel/main/0", "text=\" 00" + DrawResults.Thousand(latest)[0].ToString("D2") + "\""), screen);
+            Assert.Contains(Line("resultsPanel/main/37", "text=\" 37" + DrawResults.Thousand(latest)[37].ToString("D2") + "\""), screen);
+
+            screen = s.Run("choose resultsPanel/times 1", "screen");
+            Assert.Contains(Line("resultsPanel/main/0", "text=\" 00" + DrawResults.Thousand(quarterPastNine)[0].ToString("D2") + "\""), screen);
+
+            // The draws of the day, every other one: the newest first, each set's numbers in its row.
+            screen = s.Run("click resultsPanel/byDraw/0", "wait 0.5", "screen");
+            Assert.Contains("resultsPanel/draws/left/resultRow(Clone)/0: text=\"  " + Draws.TimeText(latest) + " \"", screen);
+            Assert.Contains("resultsPanel/draws/left/resultRow(Clone)/1: text=\"00" + DrawResults.Thousand(latest)[0].ToString("D2") + "10", screen);
+            Assert.Equal((Draws.OfDate(latest).Count(d => d <= latest) + 1) / 2, GameObject.Find("resultsPanel/draws/left").transform.childCount);
+
+            s.Run("click resultsPanel/current", "click resultsPanel/exit");
+            Assert.False(Active("resultsPanel"));
+        }
+    }
+
+    [Fact]
+    public void Job12_ReprintListsTheReceiptsAndViewsOne()
+    {
+        using (var s = new Session("hockey"))
+        {
+            s.Run("wait 0.2", "type grid/12 3", "click actions/print", "wait 0.5", "click actions/reprint");
+            string ticket = Text("hud/lastTicket");
+            Assert.StartsWith(ticket + "                " + Draws.Next().ToString("HH:mm") + "                30", Text("reprint/rows/0/label"));
+            string shown = s.Run("click reprint/rows/0", "click reprint/view", "click reprint/print", "screen");
+            Assert.Contains("OpenURL " + Path.Combine(s.DataPath, "printHistory", "hockey", ticket + "(" + Draws.Next().ToString("HH_mm") + "(30(.pdf"), shown);
+            // The OS print verb fails here (logged); delete is off once a reprint is tried.
+            Assert.Contains(Line("actions/delete", "interactable=false"), shown);
+            s.Run("click reprint/close");
+            Assert.False(Active("reprint/rows"));
+        }
+    }
+
+    [Fact]
+    public void Job13_TextReceiptIsWrittenUnderPersistentDataPath()
+    {
+        using (var s = new Session("titos"))
+        {
+            s.Run("wait 0.2", "type grid/12 3", "call print printThousand.generateTextFile 1234567890");
+            string receipt = File.ReadAllText(Path.Combine(s.DataPath, "persistent", "print.rtf"));
+            Assert.Contains("1234567890,\n", receipt);
+            Assert.Contains("      A01   3\n", receipt);
+            Assert.Contains("Points  : 6\n", receipt);
+        }
+    }
+
+    [Fact]
+    public void Job14_MovingBetweenScreens()
+    {
+        using (var s = new Session("titos"))
+        {
+            string screen = s.Run("wait 0.2", "click chips/2", "screen");
+            Assert.Contains(Line("chips/2", "interactable=false"), screen);
+            Assert.Contains(Line("chips/0", "interactable=true"), screen);
+            s.Run("click games/hockey", "wait 0.2");
+            Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+            s.Run("click actions/exit", "wait 0.2");
+            Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+            s.Run("click actions/reports", "wait 0.2");
+            Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+            s.Run("click actions/exit", "wait 0.2");
+            Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        }
+    }
+
+    [Fact]
+    public void Job15_DrawEndClosesBettingThenShowsNewResultsAndKicks()
+    {
+        using (var s = new Session("hockey"))
+        {
+            s.Run("wait 0.2");
+            DateTime draw = Draws.Next();
+            double left = Api.timer;
+            Clock.Advance(15);
+            s.Run("wait " + Math.Max(0.1, left - 5).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            Assert.True(Active("betTimeOver") && Active("touchDisable"));
+
+            // At zero the screen waits 20 s, then fetches the draw: new results, the kick on camTwo.
+            string screen = s.Run("wait 26", "screen");
+            string result = DrawResults.Hockey(draw) + (DrawResults.HockeyWinType(draw) == "2X" ? " 2X" : "");
+            Assert.Contains(Line("results/0", "text=\"" + result + "\""), screen);
+            Assert.Contains(Line("hud/nextDraw", "text=\"" + draw.AddMinutes(15).ToString("h:mm") + "\""), screen);
+            Assert.Contains(Line("hud/balance", "text=\"10000\""), screen);
+            Assert.Equal("kick", GameObject.Find("kick/player").GetComponent<Animator>().state);
+            Assert.True(Active("camTwo") && !Active("camOne") && !Active("touchDisable"));
+            s.Run("wait 3");
+            Assert.True(Active("camOne") && !Active("camTwo"));
         }
     }
 }
