@@ -672,7 +672,7 @@ public class apiMain : MonoBehaviour
                 return;
             }
             Debug.Log("ran");
-            var file = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+            var file = new DirectoryInfo(Application.dataPath + (TmainLogic.sceneNum == 1 ? "/printHistory/thousand/" : "/printHistory/hockey/")).GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
             TmainLogic.printObj.path = file[0].DirectoryName + "/" + file[0].Name;
             StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("HocadvBet"), true));
         }
@@ -713,7 +713,7 @@ public class apiMain : MonoBehaviour
         else
         {
             string[] deleteTicketArray = PlayerPrefs.GetString("HocadvBet").Split(char.Parse(","));
-            string path = Application.dataPath + "/printHistory/hockey/";
+            string path = Application.dataPath + (TmainLogic.sceneNum == 1 ? "/printHistory/thousand/" : "/printHistory/hockey/");
             DateTime dt = datevalue1.AddMinutes(15);
             DirectoryInfo dir = new DirectoryInfo(path);
             FileInfo[] info = dir.GetFiles().OrderByDescending(p => p.CreationTime).ToArray();

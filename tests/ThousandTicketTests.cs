@@ -90,18 +90,18 @@ public class ThousandTicketTests
     [Fact]
     public void Job09_DeleteCancelsTheLastTicketOrTheAdvanceTicketsWithRefund()
     {
-        using (var s = new Session("titos"))
+        using (var s = new Session("thousand"))
         {
             string screen = s.Run("wait 0.2", "type grid/12 3", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5", "screen");
             Assert.Contains(Line("ticketDeleted/text", "text=\"Ticket deleted\""), screen);
             Assert.Contains(Line("hud/balance", "text=\"10000\""), screen);
             Assert.Contains(Line("actions/delete", "interactable=false"), screen);
-            Assert.EndsWith("(6(  deleted.pdf", Tickets(s, "future").Single());
+            Assert.EndsWith("(6(  deleted.pdf", Tickets(s, "thousand").Single());
 
-            s.Run("type grid/13 4", "type advanceDraws 2", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5");
-            Assert.Equal(3, Tickets(s, "future").Count(f => f.EndsWith("  deleted.pdf")));
+            s.Run("type grid/13 4", "click actions/advance", "type advance/count 2", "click advance/close", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5");
+            Assert.Equal(3, Tickets(s, "thousand").Count(f => f.EndsWith("  deleted.pdf")));
             Assert.Equal("10000", Text("hud/balance"));
-            Assert.True(Ledger.Tickets("Titos").All(t => t.Cancelled));
+            Assert.True(Ledger.Tickets("Thousand").All(t => t.Cancelled));
         }
     }
 
