@@ -99,7 +99,7 @@ public static class ThousandScene
         BuildAdvance(api, logic, titos);
         BuildPrint(api, logic);
         BuildScan(api, titos);
-        BuildResultsReport(api);
+        BuildResultsReport(api, scene);
         BuildMotor(api, logic, hockey);
         if (!titos)
         {
@@ -228,7 +228,7 @@ public static class ThousandScene
         for (int i = 0; i < 10; i++)
         {
             string s = i.ToString();
-            logic.series[i] = Make.Toggle(s, seriesOn, _ => logic.seriesChanges());
+            logic.series[i] = Clicked(Make.Toggle(s, seriesOn), logic.seriesChanges);
             Make.Button(s, seriesName, logic.tripleLogicSeriesClear, "series " + s);
             Make.Button(s, seriesOpen, logic.tripleLogicSeries, "open " + s);
             Make.Button(s, seriesClear, () => logic.seriesIndiClear(s), "x");
@@ -247,18 +247,18 @@ public static class ThousandScene
         for (int i = 0; i < count; i++)
         {
             string s = i.ToString();
-            logic.sets[i] = Make.Toggle(s, setsOn, _ => logic.setsChanges());
+            logic.sets[i] = Clicked(Make.Toggle(s, setsOn), logic.setsChanges);
             nameButtons[i] = Make.Button(s, setName, logic.tripleLogicSetsClear, "set " + logic.alphaNames[i]);
             // Clicking a set's colour patch shows that set; tripleLogicSets takes the object's name
             // as the key's set part, which only fits digit sets (not Titos' letters).
             logic.colorSets[i] = scene == 2 ? Make.Image(s, setColor) : Make.Button(s, setColor, logic.tripleLogicSets).image;
             Make.Button(s, setClear, () => logic.setsIndiClear(s), "x");
         }
-        logic.allSets = Make.Toggle("all", sets, _ => logic.allSetsToggle());
-        logic.half = Make.Toggle("half", sets, _ => logic.allSetsToggleFirstHalf());
-        logic.secondHalf = Make.Toggle("secondHalf", sets, _ => logic.allSetsToggleSecondHalf());
-        logic.half.gameObject.SetActive(scene == 2);
-        logic.secondHalf.gameObject.SetActive(scene == 2);
+        // These reach tripleLogicSetsCheck, which parses the clicked object's name as a set index:
+        // each is named by the first set it covers (under a holder named for what it is).
+        logic.allSets = Make.Toggle("0", Make.Obj("all", sets), _ => logic.allSetsToggle());
+        logic.half = Make.Toggle("0", Make.Obj("half", sets, scene == 2), _ => logic.allSetsToggleFirstHalf());
+        logic.secondHalf = Make.Toggle("10", Make.Obj("secondHalf", sets, scene == 2), _ => logic.allSetsToggleSecondHalf());
         if (scene == 2)
         {
             // PageUp/PageDown walk Titos' twenty set buttons.
@@ -266,6 +266,23 @@ public static class ThousandScene
             pages.sets = nameButtons;
             logic.hkUP = pages;
         }
+    }
+
+    /// <summary>
+    /// A series or set toggle's handler runs on a click on it (as an EventTrigger's PointerClick
+    /// would), not when code switches the toggle: the code switches them in bulk and calls the
+    /// check handlers itself where it wants them.
+    /// </summary>
+    static Toggle Clicked(Toggle toggle, Action onClick)
+    {
+        toggle.onValueChanged.AddListener(_ =>
+        {
+            if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject == toggle.gameObject)
+            {
+                onClick();
+            }
+        });
+        return toggle;
     }
 
     static void BuildChips(apiMain api, thousandmainLogic logic)
@@ -447,7 +464,7 @@ public static class ThousandScene
         api.winrefHoc = Make.Sprite("hockeyWin");
     }
 
-    static void BuildResultsReport(apiMain api)
+    static void BuildResultsReport(apiMain api, int scene)
     {
         GameObject panel = Make.Obj("resultsPanel", null, false);
         api.resultPanel = panel;
@@ -473,25 +490,37 @@ public static class ThousandScene
         timesDrop.onValueChanged.AddListener(_ => api.timeChange());
         api.dateClear = Make.Text("date", panel);
 
+        bool hockey = scene == 3;
+        // The combination view (mainPanel: one text per series and set, thousand) and the per-draw
+        // rows (indiPanel, opened by indiresultPress); hockey lists its draws' rows straight away.
         api.mainPanel = Make.Obj("main", panel);
-        api.resultsText = Make.Texts("", api.mainPanel, 100);
+        api.resultsText = Make.Texts("", api.mainPanel, hockey ? 0 : 100);
         api.indiPanel = Make.Obj("draws", panel, false);
-        api.indiParent = Make.Obj("left", api.indiPanel).transform;
-        api.indiParentTwo = Make.Obj("right", api.indiPanel).transform;
-        GameObject byDraw = Make.Obj("byDraw", panel);
-        Make.Button("0", byDraw, api.indiresultPress, "Draws 1");
-        Make.Button("1", byDraw, api.indiresultPress, "Draws 2");
-        Make.Button("current", panel, api.currentPanel, "Current");
+        api.indiParent = Make.Obj("rows", hockey ? api.mainPanel : api.indiPanel).transform;
+        api.indiParentTwo = Make.Obj("rows2", api.indiPanel).transform;
+        if (!hockey)
+        {
+            // indiresultPress parses the clicked button's name: the half of the day's draws to list.
+            GameObject byDraw = Make.Obj("byDraw", panel);
+            Make.Button("0", byDraw, api.indiresultPress, "Draws 1");
+            Make.Button("1", byDraw, api.indiresultPress, "Draws 2");
+            Make.Button("current", panel, api.currentPanel, "Current");
+        }
         Make.Button("exit", panel, api.exitResults, "Exit");
 
-        // A result row: number texts for the split rows (indiResultsSep) and one text (indiResultAtwo).
+        // A result row: its texts as indiResultsSep (thousand: time, then one per series; Titos: time
+        // and numbers) and its first one as indiResultAtwo (hockey: time and number).
         GameObject row = Make.Obj("resultRow", prefabsHolder);
         indiResultsSep sep = row.AddComponent<indiResultsSep>();
-        sep.nums = Make.Texts("", row, 11);
+        sep.nums = Make.Texts("", row, hockey ? 1 : scene == 2 ? 2 : 11);
         row.AddComponent<indiResultAtwo>().nums = sep.nums[0];
         api.indiObj = row;
     }
 
+    /// <summary>
+    /// The motor panel (hockey's three-digit mode). Every screen carries it: apiMain clears it after
+    /// advance tickets and at the draw's end whatever the screen.
+    /// </summary>
     static void BuildMotor(apiMain api, thousandmainLogic logic, bool hockey)
     {
         GameObject motor = Make.Obj("motor", null, false);
