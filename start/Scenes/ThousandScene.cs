@@ -98,7 +98,7 @@ public static class ThousandScene
         BuildActions(api, logic, scene);
         BuildAdvance(api, logic, titos);
         BuildPrint(api, logic);
-        BuildScan(api, titos);
+        BuildScan(api, !hockey);
         BuildResultsReport(api, scene);
         BuildMotor(api, logic, hockey);
         if (!titos)
@@ -423,7 +423,7 @@ public static class ThousandScene
         Make.Button("reprint", actionsObj, print.reprint, "Reprint");
     }
 
-    static void BuildScan(apiMain api, bool titos)
+    static void BuildScan(apiMain api, bool winPanel)
     {
         // The scan field: a full ticket number scans itself; the button scans what is there.
         GameObject scan = Make.Obj("scan", null);
@@ -443,7 +443,8 @@ public static class ThousandScene
         api.winText = Make.Text("numbers", api.ticketInfoText);
         api.textrect = (RectTransform)api.winText.transform;
         Make.Button("claim", shown, api.claimPointsFunc, "Claim");
-        if (titos)
+        // scanAPI shows a win on this panel on every screen but hockey (which lists win details).
+        if (winPanel)
         {
             api.winPanel = Make.Obj("win", shown, false);
         }
