@@ -149,9 +149,9 @@ public class ThousandTicketTests
 
             // The draws of the day, every other one: the newest first, each set's numbers in its row.
             screen = s.Run("click resultsPanel/byDraw/0", "wait 0.5", "screen");
-            Assert.Contains("resultsPanel/draws/left/resultRow(Clone)/0: text=\"  " + Draws.TimeText(latest) + " \"", screen);
-            Assert.Contains("resultsPanel/draws/left/resultRow(Clone)/1: text=\"00" + DrawResults.Thousand(latest)[0].ToString("D2") + "10", screen);
-            Assert.Equal((Draws.OfDate(latest).Count(d => d <= latest) + 1) / 2, GameObject.Find("resultsPanel/draws/left").transform.childCount);
+            Assert.Contains("resultsPanel/draws/rows/resultRow(Clone)/0: text=\"  " + Draws.TimeText(latest) + " \"", screen);
+            Assert.Contains("resultsPanel/draws/rows/resultRow(Clone)/1: text=\"00" + DrawResults.Thousand(latest)[0].ToString("D2") + "10", screen);
+            Assert.Equal((Draws.OfDate(latest).Count(d => d <= latest) + 1) / 2, GameObject.Find("resultsPanel/draws/rows").transform.childCount);
 
             s.Run("click resultsPanel/current", "click resultsPanel/exit");
             Assert.False(Active("resultsPanel"));
