@@ -7,8 +7,8 @@ namespace GameServer
 {
     public static class DrawResults
     {
-        /// <summary>Titos rows: alphaNames indexes 0 to 9.</summary>
-        public const int TitosRows = 10;
+        /// <summary>Titos rows: alphaNames indexes 0 to 19 (sets A to T).</summary>
+        public const int TitosRows = 20;
         /// <summary>Card faces: infoAB.imageRef / resultApk.cardImageRef indexes 0 to 11.</summary>
         public const int CardCount = 12;
 
@@ -19,7 +19,7 @@ namespace GameServer
             return Enumerable.Range(0, 100).Select(_ => rng.Next(100)).ToArray();
         }
 
-        /// <summary>Titos (scene 2): a 2-digit number for each row 0 to 9.</summary>
+        /// <summary>Titos (scene 2): a 2-digit number for each row 0 to 19.</summary>
         public static int[] Titos(DateTime draw)
         {
             Random rng = Draws.Rng("Titos", draw);
