@@ -29,13 +29,13 @@ public class ThousandTests
                 Assert.Matches("hud/countdown: text=\"\\d\\d:\\d\\d\"", screen);
             }
         }
-        // Titos opened from sign-in once the banner link is known: apiMain fetches link and picture.
-        using (var s = new Session("signIn"))
+        // Titos shows the banner that sign-in (logIm) fetched.
+        using (var s = new Session("titos"))
         {
-            string screen = s.Run("scene titos", "wait 1", "screen");
+            string screen = s.Run("wait 1", "screen");
             Assert.Contains(Line("results/0", "text=\"" + DrawResults.Titos(Draws.Recent(1)[0])[0].ToString("D2") + "\""), screen);
             Assert.Contains(Line("hud/banner", "sprite=(unnamed)"), screen);
-            Assert.Contains("hud/bannerText: text=\"Titos", screen);
+            Assert.Contains("hud/bannerText: text=\"Welcome back!", screen);
         }
     }
 
