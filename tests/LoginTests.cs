@@ -1,5 +1,4 @@
 // Job 26: the login banner, fetched by loginImageCall on the sign-in stand-in (scene 0).
-using UnityEngine;
 using Xunit;
 
 public class LoginTests
@@ -12,8 +11,7 @@ public class LoginTests
             string shown = s.Run("wait 1", "show logIm");
             Assert.Contains("link = true", shown);
             Assert.Contains("line = \"Welcome back!", shown);
-            Sprite banner = GameObject.Find("logIm").GetComponent<loginImageCall>().spriteIm;
-            Assert.Equal(new Rect(0, 0, 8, 4), banner.rect);
+            Assert.Contains("spriteIm = (Sprite 8x4)", shown);
         }
     }
 

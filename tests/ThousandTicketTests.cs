@@ -84,6 +84,7 @@ public class ThousandTicketTests
             Assert.Contains(Line("noBalance/text", "text=\"Not enough balance\""), screen);
             Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Equal(3, Tickets(s, "future").Length);
+            Assert.DoesNotContain("noBalance", s.Run("wait 4", "screen"));
         }
     }
 

@@ -353,6 +353,10 @@ public static class ThousandScene
         api.noBalance = Popup("noBalance", "Not enough balance");
         api.deleteTicket = Popup("ticketDeleted", "Ticket deleted");
         api.advancePrompt = Popup("advancePrompt", "Too late for these advance draws");
+        // These messages hide themselves four seconds after they show.
+        api.noBalance.AddComponent<disableOnenable>();
+        api.deleteTicket.AddComponent<disableOnenable>();
+        api.advancePrompt.AddComponent<disableOnenable>();
         api.gifObj = Make.Obj("gif", null);
         api.animationObj = Make.Obj("resultAnimation", null, false);
     }
