@@ -87,6 +87,7 @@ public class CardTests
             string output = s.Run("wait 1", "call card/sphere sphereAnimScript3.animStop");
             Assert.DoesNotContain("Exception", output);
             Assert.NotEqual(0f, GameObject.Find("card/wheel").transform.localRotation.z);
+            Assert.NotEqual(Color.white, GameObject.Find("card/results/0").GetComponent<Image>().color);
             Assert.Equal(Quaternion.Euler(58.416f, -0.442f, 0f).x, GameObject.Find("card/sphere").transform.localRotation.x, 4);
         }
     }
