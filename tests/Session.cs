@@ -30,6 +30,14 @@ public sealed class Session : IDisposable
 
     public Session(string scene, string retailer = "1001", bool serverUp = true)
     {
+        // Betting closes 15 s before each draw (advance draws earlier), and a test reads the next
+        // draw from the clock: a test that would start in the last 30 s of a quarter hour starts in
+        // the next one.
+        double left = 900 - DateTime.Now.TimeOfDay.TotalSeconds % 900;
+        if (left < 30)
+        {
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(left + 1));
+        }
         int port;
         using (var probe = new TcpListener(IPAddress.Loopback, 0))
         {

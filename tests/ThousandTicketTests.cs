@@ -14,17 +14,6 @@ using Xunit;
 
 public class ThousandTicketTests
 {
-    /// <summary>Betting closes 15 s before each draw (advance draws earlier): a test that would
-    /// start in the last 30 s of a quarter hour starts in the next one.</summary>
-    public ThousandTicketTests()
-    {
-        double left = 900 - DateTime.Now.TimeOfDay.TotalSeconds % 900;
-        if (left < 30)
-        {
-            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(left + 1));
-        }
-    }
-
     static string Line(string path, string shown) => path + ": " + shown;
 
     static apiMain Api => GameObject.Find("api").GetComponent<apiMain>();
