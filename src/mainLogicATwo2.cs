@@ -1,8 +1,5 @@
-using System.Collections;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Networking;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The horse game: the A2 chip buttons stake on the ten horses in all; resultNum is the last
@@ -28,24 +25,11 @@ public class mainLogicATwo2 : mainLogicATwo
     {
         if (betMoneyTarget > 0)
         {
-            StartCoroutine(ticketInfAPI());
-        }
-    }
-
-    IEnumerator ticketInfAPI()
-    {
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "SaveTicket_Generatenew2/?username=" + loginID.logedId + "&usercode=" + loginID.logedId);
-        yield return zzz.SendWebRequest();
-        if (zzz.error != null)
-        {
-            loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
-            SceneManager.LoadScene(0);
-        }
-        else
-        {
-            ticketNumprint = JsonUtility.FromJson<apiMain.ticketNum>(zzz.downloadHandler.text).TicketNumber;
-            printObj.GenerateFile();
+            StartCoroutine(a2Api.ticketNumberAPI(ticket =>
+            {
+                ticketNumprint = ticket;
+                printObj.GenerateFile();
+            }));
         }
     }
 }

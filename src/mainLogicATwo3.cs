@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Networking;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -23,49 +21,9 @@ public class mainLogicATwo3 : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(balanceAPI());
-        StartCoroutine(lastResultAPI());
-    }
-
-    // Balance API call
-    IEnumerator balanceAPI()
-    {
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        if (zzz.error != null)
-        {
-            loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
-            SceneManager.LoadScene(0);
-        }
-        else
-        {
-            string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
-            apiMain.balanceclassArray balanceArr = JsonUtility.FromJson<apiMain.balanceclassArray>(json);
-            kickStart.mainMoney = balanceArr.api_result[0].BALANCE_POINTS;
-            mainMoneyText.text = kickStart.mainMoney.ToString("f0");
-        }
-    }
-
-    // Last results: the next draw is 15 minutes after the latest one.
-    IEnumerator lastResultAPI()
-    {
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        if (zzz.error != null)
-        {
-            loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
-            SceneManager.LoadScene(0);
-        }
-        else
-        {
-            string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
-            apiMain.lastfiveObj lastFive = JsonUtility.FromJson<apiMain.lastfiveObj>(json);
-            dateValue5 = DateTime.Parse(lastFive.api_result[0].drawtimeFULL).AddMinutes(15);
-        }
+        StartCoroutine(a2Api.balanceAPI(mainMoneyText));
+        // The next draw is 15 minutes after the latest one.
+        StartCoroutine(a2Api.lastResultAPI(lastFive => dateValue5 = DateTime.Parse(lastFive.api_result[0].drawtimeFULL).AddMinutes(15)));
     }
 
     // print button call
@@ -83,16 +41,13 @@ public class mainLogicATwo3 : MonoBehaviour
         int count = advBet.selectedTimes.Count > 0 ? advBet.selectedTimes.Count : 1;
         for (int i = 0; i < count; i++)
         {
-            UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "SaveTicket_Generatenew2/?username=" + loginID.logedId + "&usercode=" + loginID.logedId);
-            yield return zzz.SendWebRequest();
-            if (zzz.error != null)
+            string ticket = null;
+            yield return a2Api.ticketNumberAPI(t => ticket = t);
+            if (ticket == null)
             {
-                loginID.networkError = "Slow Connection Detected";
-                Debug.Log("Error" + zzz.error);
-                SceneManager.LoadScene(0);
                 yield break;
             }
-            ticketNumprint = JsonUtility.FromJson<apiMain.ticketNum>(zzz.downloadHandler.text).TicketNumber;
+            ticketNumprint = ticket;
             if (advBet.selectedTimes.Count > 0)
             {
                 printObj.GenerateFile(advBet.selectedTimes[i], dateValue5);
