@@ -128,4 +128,18 @@ public static class Make
         }
         return texts;
     }
+
+    /// <summary>The 52 draw rows of an advance panel: a toggle named by its index with a time text.</summary>
+    public static timeToggleClass[] TimeToggles(GameObject parent)
+    {
+        timeToggleClass[] rows = new timeToggleClass[52];
+        for (int i = 0; i < rows.Length; i++)
+        {
+            Toggle toggle = Toggle(i.ToString(), parent);
+            rows[i] = toggle.gameObject.AddComponent<timeToggleClass>();
+            rows[i].thisToggle = toggle;
+            rows[i].time = Text("time", toggle.gameObject);
+        }
+        return rows;
+    }
 }

@@ -83,16 +83,7 @@ public static class CardScene
         adv.allButton = Make.Button("all", panel, adv.selectAll, "All");
         Make.Button("clear", panel, adv.clearAll, "Clear");
         Make.Button("close", panel, adv.closeAdvancePanel, "OK");
-        GameObject rows = Make.Obj("rows", panel);
-        adv.timeToogles = new timeToggleClass[52];
-        for (int i = 0; i < 52; i++)
-        {
-            Toggle toggle = Make.Toggle(i.ToString(), rows);
-            timeToggleClass row = toggle.gameObject.AddComponent<timeToggleClass>();
-            row.thisToggle = toggle;
-            row.time = Make.Text("time", toggle.gameObject);
-            adv.timeToogles[i] = row;
-        }
+        adv.timeToogles = Make.TimeToggles(Make.Obj("rows", panel));
         colorChange pulse = Make.Button("advanceButton", root, adv.openAdvancePanel, "Advance").gameObject.AddComponent<colorChange>();
         pulse.image = pulse.GetComponent<Image>();
         pulse.color = Color.white;

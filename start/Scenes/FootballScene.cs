@@ -63,16 +63,7 @@ public static class FootballScene
         adv.allButton = Make.Button("all", panel, adv.selectAll, "All");
         Make.Button("clear", panel, adv.clearAll, "Clear");
         Make.Button("close", panel, adv.closeAdvancePanel, "Close");
-        GameObject draws = Make.Obj("draws", panel);
-        adv.timeToogles = new timeToggleClass[52];
-        for (int i = 0; i < 52; i++)
-        {
-            Toggle toggle = Make.Toggle(i.ToString(), draws);
-            timeToggleClass row = toggle.gameObject.AddComponent<timeToggleClass>();
-            row.thisToggle = toggle;
-            row.time = Make.Text("time", toggle.gameObject);
-            adv.timeToogles[i] = row;
-        }
+        adv.timeToogles = Make.TimeToggles(Make.Obj("draws", panel));
 
         // Tickets: print3 writes the PDF; the reprint panel lists the last ten.
         print3 printer = Make.Add<print3>("printer", root);

@@ -369,16 +369,7 @@ public static class ThousandScene
         api.advancebet = advance;
         advance.MainLogic = logic;
         advance.mainParent = logic.advanceObj = panel;
-        GameObject rows = Make.Obj("rows", panel);
-        advance.timeToogles = new timeToggleClass[52];
-        for (int i = 0; i < 52; i++)
-        {
-            Toggle toggle = Make.Toggle(i.ToString(), rows);
-            timeToggleClass row = toggle.gameObject.AddComponent<timeToggleClass>();
-            row.thisToggle = toggle;
-            row.time = Make.Text("time", toggle.gameObject);
-            advance.timeToogles[i] = row;
-        }
+        advance.timeToogles = Make.TimeToggles(Make.Obj("rows", panel));
         advance.selectNums = Make.Input("count", panel);
         advance.selectNums.onEndEdit.AddListener(_ => advance.numSelect());
         advance.allButton = Make.Button("selectAll", panel, advance.selectAll, "Select all");
