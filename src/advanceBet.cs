@@ -260,8 +260,7 @@ public class advanceBet : MonoBehaviour
         selectedTimes.Clear();
         selectNums.text = "";
 
-        // The list was just cleared, so this shows 0.
-        MainLogic.betText.text = (MainLogic.betMoney * MainLogic.apimain.advancebet.selectedTimes.Count).ToString();
+        MainLogic.betText.text = MainLogic.betMoney.ToString();
         MainLogic.betDoubleText.text = (MainLogic.betMoney * MainLogic.multiplier).ToString();
 
         if (MainLogic.sceneNum == 2)

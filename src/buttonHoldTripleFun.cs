@@ -39,7 +39,7 @@ public class buttonHoldTripleFun : MonoBehaviour
        
         if (parseDone)
         {
-            // familytree mode copies the value to every active linked cell and reports it once.
+            // familytree mode copies the value to every active linked cell and reports each one.
             // The return skips the single-cell update at the end.
             if (funtarget.familytree)
             {
@@ -53,11 +53,10 @@ public class buttonHoldTripleFun : MonoBehaviour
                             inputFieldArray[i].middleMoney =denTemp;
                             inputFieldArray[i].Money = denTemp;
                             inputFieldArray[i].thisVal = denTemp;
-                            
+                            funtarget.multipleSelect(inputFieldArray[i], denTemp);
                             
                         }
                     }
-                    funtarget.multipleSelect(thisIn, denTemp);
                 }
                 return;
 
@@ -82,12 +81,11 @@ public class buttonHoldTripleFun : MonoBehaviour
                             inputFieldArray[i].middleMoney = 0;
                             inputFieldArray[i].Money = 0;
                             inputFieldArray[i].thisVal = 0;
-
+                            funtarget.multipleSelect(inputFieldArray[i], denTemp);
 
                         }
 
                     }
-                    funtarget.multipleSelect(thisIn, denTemp);
                 }
                 return;
                 
@@ -104,11 +102,11 @@ public class buttonHoldTripleFun : MonoBehaviour
         }
 
 
-        // Single-cell mode reports the change and clears thousandOpti after every entry, whether
-        // the entry was valid or not.
+        // Single-cell mode reports what the cell accepted and clears thousandOpti after every
+        // entry, whether the entry was valid or not.
         if (!funtarget.familytree)
         {
-            funtarget.multipleSelect(thisIn, denTemp);
+            funtarget.multipleSelect(thisIn, thisVal);
             funtarget.thousandOpti = false;
         }
 

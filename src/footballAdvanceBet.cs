@@ -141,8 +141,7 @@ public class footballAdvanceBet : MonoBehaviour
         }
         selectedTimes.Clear();
         selectNums.text = "";
-        // The list was just cleared, so this shows 0.
-        MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+        MainLogic.betText.text = MainLogic.betMoneyTarget.ToString();
     }
 
     public void closeAdvancePanel()

@@ -685,6 +685,8 @@ public class motorMode : MonoBehaviour
     public void clearNewMotor()
     {
         api.TmainLogic.betvalue.Clear();
+        api.TmainLogic.betMoney = 0;
+        api.TmainLogic.betDoubleText.text = api.TmainLogic.betMoney.ToString();
         foreach (Transform child in parentIns.transform)
         {
             Destroy(child.gameObject);

@@ -236,7 +236,7 @@ public class printThousand : MonoBehaviour
         }
         else if (wheelrotation.TmainLogic.sceneNum == 1)
         {
-            path = UnityEngine.Application.dataPath + "/printHistory/thousand/" + tickNum + "(" + dateTime + "(" + wheelrotation.TmainLogic.betDoubleText.text + "(.pdf";
+            path = UnityEngine.Application.dataPath + "/printHistory/thousand/" + tickNum + "(" + dateTime + "(" + (wheelrotation.TmainLogic.betMoney*2).ToString() + "(.pdf";
         }
         else
         {
@@ -444,8 +444,7 @@ public class printThousand : MonoBehaviour
         }
 
         dataR += "-----------------------------------------------------------\n";
-        // The text receipt always reports betMoney * 2 points, whatever the game.
-        dataR = dataR + "Points  : " + (wheelrotation.TmainLogic.betMoney*2).ToString() + "\n";
+        dataR = dataR + "Points  : " + (wheelrotation.TmainLogic.sceneNum != 3 ? wheelrotation.TmainLogic.betMoney*2 : wheelrotation.TmainLogic.motor.activeInHierarchy ? wheelrotation.TmainLogic.betMoney : wheelrotation.TmainLogic.betMoney*10).ToString() + "\n";
         dataR += "FOR AMUSEMENT PURPOSE ONLY.\n";
 
         var writer = new ZXing.BarcodeWriter();

@@ -3131,19 +3131,19 @@ public class thousandmainLogic : MonoBehaviour
     //function to show only even buttons
     public void evenButtons()
     {
-        // Hides the cells at even indices and shows the one after each. allTarget needs an even
+        // Shows the cells at even indices and hides the one after each. allTarget needs an even
         // length, and multBets needs at least ten entries.
         for (int i = 0; i < allTarget.Length; i += 2)
         {
-            allTarget[i].gameObject.SetActive(false);
-            allTarget[i].nameText.gameObject.SetActive(false);
-            allTarget[i + 1].gameObject.SetActive(true);
-            allTarget[i + 1].nameText.gameObject.SetActive(true);
+            allTarget[i].gameObject.SetActive(true);
+            allTarget[i].nameText.gameObject.SetActive(true);
+            allTarget[i + 1].gameObject.SetActive(false);
+            allTarget[i + 1].nameText.gameObject.SetActive(false);
         }
         for (int i = 0; i < 10; i += 2)
         {
-            multBets[i].gameObject.SetActive(false);
-            multBets[i + 1].gameObject.SetActive(true);
+            multBets[i].gameObject.SetActive(true);
+            multBets[i + 1].gameObject.SetActive(false);
         }
         return;
     }
@@ -3151,18 +3151,18 @@ public class thousandmainLogic : MonoBehaviour
     //function to show only odd buttons
     public void oddButtons()
     {
-        // Hides the cells at odd indices and shows the one before each.
+        // Shows the cells at odd indices and hides the one before each.
         for (int i = 1; i < allTarget.Length; i += 2)
         {
-            allTarget[i].gameObject.SetActive(false);
-            allTarget[i].nameText.gameObject.SetActive(false);
-            allTarget[i - 1].gameObject.SetActive(true);
-            allTarget[i - 1].nameText.gameObject.SetActive(true);
+            allTarget[i].gameObject.SetActive(true);
+            allTarget[i].nameText.gameObject.SetActive(true);
+            allTarget[i - 1].gameObject.SetActive(false);
+            allTarget[i - 1].nameText.gameObject.SetActive(false);
         }
         for (int i = 1; i < 10; i += 2)
         {
-            multBets[i].gameObject.SetActive(false);
-            multBets[i - 1].gameObject.SetActive(true);
+            multBets[i].gameObject.SetActive(true);
+            multBets[i - 1].gameObject.SetActive(false);
         }
         return;
     }

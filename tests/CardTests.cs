@@ -45,7 +45,12 @@ public class CardTests
         {
             DateTime next = Draws.Next();
             int coming = Draws.OfDate(next).Count(d => d >= next && d.Hour > 9);
-            s.Run("click card/advanceButton", "type card/advance/numbers 2", "click card/advance/close");
+            s.Run("type card/fields/QS 3", "click card/advanceButton", "type card/advance/numbers 2", "click card/advance/close");
+            Assert.Equal("60", Text("card/bet"));
+            // Clear All shows the stake of one draw.
+            s.Run("click card/advanceButton", "click card/advance/clear");
+            Assert.Equal("30", Text("card/bet"));
+            s.Run("type card/advance/numbers 2", "click card/advance/close");
             var adv = GameObject.Find("card").GetComponent<mainLogicATwo>().advBet;
             Assert.Equal("Remaining Draw : " + coming, adv.totalText.text);
             Assert.Equal(next.ToString("hh:mm"), adv.timeToogles[0].time.text);

@@ -51,9 +51,12 @@ public class FootballTests
             string screen = s.Run("click football/advance", "screen");
             Assert.Contains("football/advancePanel/draws/0/time: text=\"" + first.ToString("hh:mm") + "\"", screen);
             Assert.Contains("football/advancePanel/total: text=\"Remaining Draw : " + remaining + "\"", screen);
+            // Clear All shows the stake of one draw.
+            s.Run("type football/rows/0 1", "type football/advancePanel/count 2", "click football/advancePanel/clear");
+            Assert.Equal("10", Logic().betText.text);
             s.Run("type football/advancePanel/count 2", "click football/advancePanel/close");
             Assert.Equal(new[] { first.ToString("t"), first.AddMinutes(15).ToString("t") }, Logic().advBet.selectedTimes);
-            s.Run("type football/rows/0 1", "click football/print", "wait 1");
+            s.Run("click football/print", "wait 1");
             string[] files = Directory.GetFiles(Path.Combine(s.DataPath, "printHistory", "footBall")).Select(Path.GetFileName).ToArray();
             Assert.Equal(new[] { first, first.AddMinutes(15) }.Select(d => "(" + d.ToString("t").Replace(":", "_") + "(10(.pdf"),
                 files.Select(f => f.Substring(f.IndexOf('('))).OrderBy(f => f));

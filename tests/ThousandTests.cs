@@ -49,10 +49,20 @@ public class ThousandTests
             Assert.Contains(Line("grid/16", "input=\"8\" interactable=true"), screen);
             Assert.Contains(Line("hud/bet", "text=\"55\""), screen);
             Assert.Contains(Line("hud/points", "text=\"110\""), screen);
-            // Family mode: a stake on 11 shows on 16, 61 and 66 too (fields 23, 28, 78, 83).
-            screen = s.Run("key F7", "click actions/family", "type grid/23 4", "screen");
+            // Over 999: the cell refuses it, and the bet stays.
+            Assert.Contains(Line("hud/bet", "text=\"55\""), s.Run("type grid/16 1500", "screen"));
+            // Even shows 00, 02, ... and hides 01; Odd the other way round.
+            screen = s.Run("click actions/even", "screen");
+            Assert.True(screen.Contains(Line("grid/11", "input=")) && !screen.Contains(Line("grid/12", "input=")));
+            screen = s.Run("click actions/odd", "screen");
+            Assert.True(!screen.Contains(Line("grid/11", "input=")) && screen.Contains(Line("grid/12", "input=")));
+            // Family mode: a stake on 11 goes on 16, 61 and 66 too (fields 23, 28, 78, 83); emptying takes all four back.
+            screen = s.Run("click actions/all", "key F7", "click actions/family", "type grid/23 4", "screen");
             Assert.True(new[] { 23, 28, 78, 83 }.All(f => screen.Contains(Line("grid/" + f, "input=\"4\" interactable=true"))));
             Assert.Contains(Line("grid/0", "input=\"\" interactable=false"), screen);
+            Assert.Contains(Line("hud/bet", "text=\"16\""), screen);
+            Assert.Contains(Line("hud/bet", "text=\"0\""), s.Run("type grid/23 ", "screen"));
+            s.Run("type grid/23 4");
             screen = s.Run("click actions/clear", "screen");
             Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Contains(Line("grid/23", "input=\"\" interactable=true"), screen);
@@ -145,7 +155,9 @@ public class ThousandTests
             Assert.Contains(Line("advance/rows/0/time", "text=\"" + next.ToString("hh:mm") + "\""), screen);
             Assert.Contains(Line("advance/total", "text=\"Remaining Draw : " + remaining + "\""), screen);
             Assert.Contains(Line("advance/rows/2", "isOn=true interactable=true"), screen);
-            screen = s.Run("click advance/close", "screen");
+            // Clear All shows the stake of one draw.
+            Assert.Contains(Line("hud/bet", "text=\"5\""), s.Run("click advance/clearAll", "screen"));
+            screen = s.Run("type advance/count 3", "click advance/close", "screen");
             Assert.Contains(Line("hud/bet", "text=\"15\""), screen);
             Assert.Contains(Line("hud/points", "text=\"30\""), screen);
         }
@@ -156,7 +168,9 @@ public class ThousandTests
     {
         using (var s = new Session("tripleFun"))
         {
-            string screen = s.Run("wait 0.2", "click sets/name/3", "wait 0.2", "screen");
+            // F7 clears it (its set names are the labels' prefix).
+            string screen = s.Run("wait 0.2", "type grid/16 5", "key F7", "click sets/color/3", "wait 0.2", "screen");
+            Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Contains(Line("grid/11/name", "text=\"A300\""), screen);
             Assert.Contains(Line("grid/119/name", "text=\"A399\""), screen);
             Assert.DoesNotContain("Exception", screen);

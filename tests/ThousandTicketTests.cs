@@ -89,7 +89,8 @@ public class ThousandTicketTests
             Assert.EndsWith("(6(  deleted.pdf", Tickets(s, "thousand").Single());
 
             s.Run("type grid/13 4", "click actions/advance", "type advance/count 2", "click advance/close", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5");
-            Assert.Equal(3, Tickets(s, "thousand").Count(f => f.EndsWith("  deleted.pdf")));
+            // Each advance ticket is named by its own points.
+            Assert.Equal(2, Tickets(s, "thousand").Count(f => f.EndsWith("(8(  deleted.pdf")));
             Assert.Equal("10000", Text("hud/balance"));
             Assert.True(Ledger.Tickets("Thousand").All(t => t.Cancelled));
         }
