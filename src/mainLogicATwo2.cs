@@ -29,7 +29,25 @@ public class mainLogicATwo2 : mainLogicATwo
             {
                 ticketNumprint = ticket;
                 printObj.GenerateFile();
+                clearBets();
             }));
         }
+    }
+
+    // After a print the stakes come off the board; the balance they took stays taken.
+    void clearBets()
+    {
+        for (int i = 0; i < all.Length; i++)
+        {
+            all[i].Money = 0;
+            all[i].middleMoney = 0;
+            all[i].thisVal = 0;
+            all[i].moneyText.text = "";
+        }
+        betMoneyTarget = 0;
+        betDouble = 0;
+        coinCancelTarget = 0;
+        refundTarget = 0;
+        betText.text = betDouble.ToString();
     }
 }

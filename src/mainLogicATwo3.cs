@@ -10,6 +10,7 @@ using UnityEngine.UI;
 public class mainLogicATwo3 : MonoBehaviour
 {
     public buttonHoldATwo3[] all;
+    public multipleSelection[] rows;
     public GameObject lowBalance, reprintObj;
     public int betMoneyTarget;
     public TextMeshProUGUI betText, mainMoneyText;
@@ -57,5 +58,24 @@ public class mainLogicATwo3 : MonoBehaviour
                 printObj.GenerateFile(dateValue5.ToString("t"), dateValue5);
             }
         }
+        clearBets();
+    }
+
+    // After the last ticket the stakes and the picked draws come off the board; the balance they
+    // took stays taken.
+    void clearBets()
+    {
+        for (int i = 0; i < all.Length; i++)
+        {
+            all[i].Money = 0;
+            all[i].inputField.text = "";
+        }
+        for (int i = 0; i < rows.Length; i++)
+        {
+            rows[i].money = 0;
+            rows[i].tmpIn.text = "";
+        }
+        betMoneyTarget = 0;
+        advBet.clearAll();
     }
 }

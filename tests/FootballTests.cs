@@ -14,8 +14,9 @@ public class FootballTests
 
     static int[] RowStakes(int row) => Logic().all.Skip(row * 10).Take(10).Select(c => c.Money).ToArray();
 
-    // Job 22: a row stake goes on each of its ten numbers; retyping moves them by the difference;
-    // clearing takes them back; a stake the balance can't cover is refused with the popup.
+    // Job 22: a row stake goes on each of its ten numbers at 5 points a unit, from the balance;
+    // retyping moves them by the difference; clearing gives it back; a stake the balance can't
+    // cover is refused with the popup.
     [Fact]
     public void RowStakeMovesItsTenNumbersAndRefusesOnLowBalance()
     {
@@ -23,18 +24,20 @@ public class FootballTests
         {
             s.Run("wait 1", "type football/rows/4 2");
             Assert.All(RowStakes(4), m => Assert.Equal(2, m));
-            Assert.Contains("football/bet: text=\"20\"", s.Run("screen"));
+            Assert.Contains("football/bet: text=\"100\"", s.Run("screen"));
             s.Run("type football/rows/4 5");
             Assert.All(RowStakes(4), m => Assert.Equal(5, m));
             Assert.Contains("football/numbers/47: input=\"5\"", s.Run("screen"));
-            s.Run("type football/rows/4 ");
-            Assert.All(RowStakes(4), m => Assert.Equal(0, m));
-            Assert.Equal("0", Logic().betText.text);
-            // 250 x 50 is more than the 10000 balance.
-            string screen = s.Run("type football/rows/1 250", "screen");
+            Assert.Equal("9750", Logic().mainMoneyText.text);
+            // 150 x 50 is more than the 2250 left after row 0's 7500.
+            string screen = s.Run("type football/rows/0 150", "type football/rows/1 150", "screen");
             Assert.Contains("football/lowBalance/Text: text=\"Low Balance\"", screen);
-            Assert.Contains("football/rows/1: input=\"25\"", screen);
+            Assert.Contains("football/rows/1: input=\"15\"", screen);
+            Assert.Contains("football/balance: text=\"2250\"", screen);
             Assert.All(RowStakes(1), m => Assert.Equal(0, m));
+            s.Run("type football/rows/4 ", "type football/rows/0 ");
+            Assert.All(RowStakes(4), m => Assert.Equal(0, m));
+            Assert.Equal(("0", "10000"), (Logic().betText.text, Logic().mainMoneyText.text));
         }
     }
 
@@ -53,13 +56,15 @@ public class FootballTests
             Assert.Contains("football/advancePanel/total: text=\"Remaining Draw : " + remaining + "\"", screen);
             // Clear All shows the stake of one draw.
             s.Run("type football/rows/0 1", "type football/advancePanel/count 2", "click football/advancePanel/clear");
-            Assert.Equal("10", Logic().betText.text);
+            Assert.Equal("50", Logic().betText.text);
             s.Run("type football/advancePanel/count 2", "click football/advancePanel/close");
             Assert.Equal(new[] { first.ToString("t"), first.AddMinutes(15).ToString("t") }, Logic().advBet.selectedTimes);
             s.Run("click football/print", "wait 1");
             string[] files = Directory.GetFiles(Path.Combine(s.DataPath, "printHistory", "footBall")).Select(Path.GetFileName).ToArray();
-            Assert.Equal(new[] { first, first.AddMinutes(15) }.Select(d => "(" + d.ToString("t").Replace(":", "_") + "(10(.pdf"),
+            Assert.Equal(new[] { first, first.AddMinutes(15) }.Select(d => "(" + d.ToString("t").Replace(":", "_") + "(50(.pdf"),
                 files.Select(f => f.Substring(f.IndexOf('('))).OrderBy(f => f));
+            // The last ticket clears the picked draws.
+            Assert.Empty(Logic().advBet.selectedTimes);
         }
     }
 
@@ -73,7 +78,7 @@ public class FootballTests
             s.Run("wait 1", "type football/rows/3 2", "click football/print", "wait 1");
             string ticket = Logic().ticketNumprint;
             DateTime draw = GameServer.Draws.Next();
-            string file = Path.Combine(s.DataPath, "printHistory", "footBall", ticket + "(" + draw.ToString("t").Replace(":", "_") + "(20(.pdf");
+            string file = Path.Combine(s.DataPath, "printHistory", "footBall", ticket + "(" + draw.ToString("t").Replace(":", "_") + "(100(.pdf");
             Assert.True(File.Exists(file), file);
             // This iText port has no text extractor: the page's shown strings are read from its content.
             var reader = new PdfReader(file);
@@ -81,8 +86,11 @@ public class FootballTests
                 .Select(m => m.Groups[1].Value.Trim()).ToArray();
             reader.Close();
             Assert.Contains("Ticket Number  : 15F" + ticket, lines);
-            Assert.Contains("Points  : 20", lines);
+            Assert.Contains("Points  : 100", lines);
             Assert.Equal(Enumerable.Range(30, 10).Select(n => n + "     2"), lines.Where(l => l.EndsWith("     2")));
+            // Then the board is clear; the balance stays lowered.
+            Assert.All(RowStakes(3), m => Assert.Equal(0, m));
+            Assert.Equal(("0", "", "9900"), (Logic().betText.text, GameObject.Find("football/rows/3").GetComponent<TMPro.TMP_InputField>().text, Logic().mainMoneyText.text));
             Assert.Contains("football/reprintPanel/0/Text: text=\"" + ticket + " ", s.Run("click football/reprint", "screen"));
         }
     }

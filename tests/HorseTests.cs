@@ -57,7 +57,14 @@ public class HorseTests
             Assert.DoesNotContain("Blaze", text);
             Assert.Matches(@"Points\s+:\s+30", text);
 
-            string screen = s.Run("click horse/ReprintList", "screen");
+            // The print clears the board, the balance stays lowered, and a second Print writes nothing.
+            string screen = s.Run("click horse/Print", "wait 0.5", "screen");
+            Assert.Contains("horse/horses/3/money: text=\"\"", screen);
+            Assert.Contains("horse/bet: text=\"0\"", screen);
+            Assert.Contains("horse/balance: text=\"9970\"", screen);
+            Assert.Single(Directory.GetFiles(Path.Combine(s.DataPath, "printHistory", "horse"), "*.pdf"));
+
+            screen = s.Run("click horse/ReprintList", "screen");
             Assert.Contains("horse/reprintPanel/row0/name: text=\"" + ticket + " ", screen);
         }
     }

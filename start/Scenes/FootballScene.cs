@@ -31,10 +31,11 @@ public static class FootballScene
 
         // Row fields 0 to 9: row r stakes on numbers r0 to r9.
         GameObject rows = Make.Obj("rows", root);
+        main.rows = new multipleSelection[10];
         for (int r = 0; r < 10; r++)
         {
             TMP_InputField field = Make.Input(r.ToString(), rows);
-            multipleSelection row = field.gameObject.AddComponent<multipleSelection>();
+            multipleSelection row = main.rows[r] = field.gameObject.AddComponent<multipleSelection>();
             row.thousandml = main;
             row.tmpIn = field;
             row.Name = r * 10;
