@@ -18,8 +18,7 @@ public class rowTripleFun : MonoBehaviour
         {
 
 
-            nextten = int.Parse( trip.allTarget[j].nameInt.TrimStart('A'));
-            trip.allTarget[j].nameInt = "A" + nextten.ToString();
+            nextten = int.Parse( trip.allTarget[j].nameInt);
             trip.allTarget[j].nameText.text = "A" + nextten.ToString();
         }
     }

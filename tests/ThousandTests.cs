@@ -168,8 +168,7 @@ public class ThousandTests
     {
         using (var s = new Session("tripleFun"))
         {
-            // F7 clears it (its set names are the labels' prefix).
-            string screen = s.Run("wait 0.2", "type grid/16 5", "key F7", "click sets/color/3", "wait 0.2", "screen");
+            string screen = s.Run("wait 0.2", "type grid/16 5", "key F7", "click sets/name/3", "wait 0.2", "screen");
             Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Contains(Line("grid/11/name", "text=\"A300\""), screen);
             Assert.Contains(Line("grid/119/name", "text=\"A399\""), screen);

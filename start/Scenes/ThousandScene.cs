@@ -50,8 +50,7 @@ public static class ThousandScene
         logic.apimain = api;
         logic.sceneNum = scene;
         logic.multiplier = hockey ? 10 : 2;
-        // tripleFun's sets are lettered as Titos's are, A first, the prefix rowTripleFun gives every cell.
-        logic.alphaNames = Enumerable.Range(0, setCount).Select(i => titos || tripleFun ? ((char)('A' + i)).ToString() : i.ToString()).ToList();
+        logic.alphaNames = Enumerable.Range(0, setCount).Select(i => titos ? ((char)('A' + i)).ToString() : i.ToString()).ToList();
         logic.seriesBool = new bool[10];
         logic.setsBool = new bool[setCount];
         logic.rowInts = new int[setCount];
