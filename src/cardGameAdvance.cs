@@ -89,15 +89,15 @@ public class cardGameAdvance : MonoBehaviour
                 }
             }
 
-            // Uses selectedTimes as last rebuilt, since this method does not rebuild it. The stake
-            // here is scaled by 5: a target of 2 on 3 draws shows 30.
-            if (selectedTimes.Count > 0)
+            // Shows the stake over the draws just ticked, as closeAdvancePanel books them: a target
+            // of 2 on 3 draws shows 6.
+            if (parseVar > 0 && parseVar <= enabledObj)
             {
-                MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count * 5f).ToString();
+                MainLogic.betText.text = (MainLogic.betMoneyTarget * parseVar).ToString();
             }
             else
             {
-                MainLogic.betText.text = (MainLogic.betMoneyTarget * 5f).ToString();
+                MainLogic.betText.text = MainLogic.betMoneyTarget.ToString();
             }
     }
 
@@ -112,10 +112,10 @@ public class cardGameAdvance : MonoBehaviour
         if (!selectNums.gameObject.activeInHierarchy)
         {
             selectedTimes.Clear();
-            // Hidden toggles ticked above lie past enabledObj, so they are not added.
-            for (int i = 0; i < enabledObj; i++)
+            // Only shown toggles count, so hidden toggles ticked above are not added.
+            for (int i = 0; i < timeToogles.Length; i++)
             {
-                if (timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+                if (timeToogles[i].gameObject.activeInHierarchy && timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
                 {
                     selectedTimes.Add(timeToogles[i].times);
                 }

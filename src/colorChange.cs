@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class colorChange : MonoBehaviour
 {
-    public Color highlight = new Color(54, 166, 16, 1);
+    public Color highlight = new Color(54 / 255f, 166 / 255f, 16 / 255f, 1);
     public Image image;
     public Color color;
     public int multiplier = 5;

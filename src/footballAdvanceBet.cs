@@ -88,14 +88,15 @@ public class footballAdvanceBet : MonoBehaviour
             }
         }
 
-        // Uses the list as last rebuilt, scaled by 5: a target of 2 on 3 draws shows 30.
-        if (selectedTimes.Count > 0)
+        // Shows the stake over the draws just ticked, as closeAdvancePanel books them. The target
+        // already holds the 5 points a unit: a target of 10 on 3 draws shows 30.
+        if (parseVar > 0 && parseVar <= enabledObj)
         {
-            MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count * 5f).ToString();
+            MainLogic.betText.text = (MainLogic.betMoneyTarget * parseVar).ToString();
         }
         else
         {
-            MainLogic.betText.text = (MainLogic.betMoneyTarget * 5f).ToString();
+            MainLogic.betText.text = MainLogic.betMoneyTarget.ToString();
         }
     }
 
@@ -110,10 +111,10 @@ public class footballAdvanceBet : MonoBehaviour
         if (!selectNums.gameObject.activeInHierarchy)
         {
             selectedTimes.Clear();
-            // Hidden toggles lie past enabledObj and are left out.
-            for (int i = 0; i < enabledObj; i++)
+            // Only shown toggles count, so hidden toggles are left out.
+            for (int i = 0; i < timeToogles.Length; i++)
             {
-                if (timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+                if (timeToogles[i].gameObject.activeInHierarchy && timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
                 {
                     selectedTimes.Add(timeToogles[i].times);
                 }

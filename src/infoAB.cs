@@ -129,13 +129,16 @@ public class infoAB : MonoBehaviour
     {
         scanObj info = new scanObj();
 
-        UnityWebRequest www = UnityWebRequest.Get(loginID.urlFour + "Get_TICKETDETAILS?username=" + loginID.logedId + "&TICKETNUMBER=" + sendTic);
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.urlFour + "Get_TICKETDETAILS?username=" + loginID.logedId + "&TICKETNUMBER=" + sendTic);
         Debug.Log(loginID.urlFour + "Get_TICKETDETAILS?username=" + loginID.logedId + "&TICKETNUMBER=" + sendTic);
         yield return www.SendWebRequest();
 
         Debug.Log(www.downloadHandler.text);
 
-        info = JsonUtility.FromJson<scanObj>(www.downloadHandler.text);
+        if (www.error == null)
+        {
+            info = JsonUtility.FromJson<scanObj>(www.downloadHandler.text);
+        }
         if (www.error != null)
         {
             Debug.Log("Error" + www.error);

@@ -25,7 +25,7 @@ public class loginImageCall : MonoBehaviour
     IEnumerator getLinkFunc()
     {
         imageGet linkGet = new imageGet();
-        UnityWebRequest www = UnityWebRequest.Get("https://login-media.example/getImageLink");
+        using UnityWebRequest www = UnityWebRequest.Get("https://login-media.example/getImageLink");
         // The link request gives up after 4 seconds.
         www.timeout = 4;
         yield return www.SendWebRequest();
@@ -52,7 +52,7 @@ public class loginImageCall : MonoBehaviour
     IEnumerator getImage(string media)
     {
         Debug.Log("sfndjkb");
-        var request = UnityWebRequestTexture.GetTexture(media);
+        using var request = UnityWebRequestTexture.GetTexture(media);
 
         yield return request.SendWebRequest();
 

@@ -135,20 +135,24 @@ public class print2 : MonoBehaviour
         };
 
         Process p = new Process { StartInfo = info };
+        // The handler runs off the main thread when the process exits, after the panel may have
+        // been closed or another entry picked, so it renames the path taken here.
+        string reprintPath = CurrentDataPath;
         try
         {
-            p.Start();
-            // Exited fires only while EnableRaisingEvents is on. The handler runs off the main
-            // thread and reads CurrentDataPath when the process exits, not when it starts.
+            // Exited fires only while EnableRaisingEvents is on. Both are set before Start so a
+            // quick exit is not missed.
             p.EnableRaisingEvents = true;
             p.Exited += new System.EventHandler((object sender, System.EventArgs e) =>
             {
                 // Appending "reprinted" puts "rep" in the name, which reprint() checks to disable
                 // the entry.
-                string val =CurrentDataPath.Substring(0, CurrentDataPath.Length-4);
-                File.Move(CurrentDataPath, val+"     reprinted.pdf");
+                string val =reprintPath.Substring(0, reprintPath.Length-4);
+                File.Move(reprintPath, val+"     reprinted.pdf");
+                p.Dispose();
                 return;
             });
+            p.Start();
         }
         catch (Exception e)
         {
@@ -339,7 +343,7 @@ public class print2 : MonoBehaviour
             UseShellExecute = true
         };
 
-        Process p = new Process { StartInfo = info };
+        using Process p = new Process { StartInfo = info };
         try
         {
             p.Start();

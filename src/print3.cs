@@ -139,16 +139,19 @@ public class print3 : MonoBehaviour
                 Verb = "Print",
             };
 
-            print1.Start();
             print1.EnableRaisingEvents = true;
             // Renaming on exit gives the file the "reprinted" suffix that reprint() uses to
-            // disable it. The handler reads CurrentDataPath at exit time, not at the moment
-            // printing started.
+            // disable it. The handler runs on a worker thread when the process exits, so it
+            // renames the path taken here, as printing started, and is attached before Start so
+            // a quick exit is not missed.
+            string reprintPath = CurrentDataPath;
             print1.Exited += (sender, e) =>
             {
-                string PDFPath = CurrentDataPath.Substring(0, CurrentDataPath.Length - 4);
-                File.Move(CurrentDataPath, PDFPath + "     reprinted.pdf");
+                string PDFPath = reprintPath.Substring(0, reprintPath.Length - 4);
+                File.Move(reprintPath, PDFPath + "     reprinted.pdf");
+                print1.Dispose();
             };
+            print1.Start();
             
 
         }
@@ -327,7 +330,7 @@ public class print3 : MonoBehaviour
         }
         try
         {
-            Process print = new Process();
+            using Process print = new Process();
 
             print.StartInfo = new ProcessStartInfo()
             {

@@ -223,6 +223,23 @@ public class resultApk : MonoBehaviour
             label.text = labelTwo.text;
         }
 
+        // The day options follow the month as in resultsOpen: 31 for months in dayContain, else
+        // 30. Losing the 31st moves the pick to the 30th, in the set in view, which refetches.
+        if (dayContain.Contains(month.value) && day.options.Count == 30)
+        {
+            day.options.Add(new TMP_Dropdown.OptionData("31"));
+            dayTwo.options.Add(new TMP_Dropdown.OptionData("31"));
+        }
+        else if (!dayContain.Contains(month.value) && day.options.Count == 31)
+        {
+            day.options.RemoveAt(30);
+            dayTwo.options.RemoveAt(30);
+            if (day.value == 30)
+            {
+                (day.gameObject.activeInHierarchy ? day : dayTwo).value = 29;
+            }
+        }
+
         switch (h)
         {
             case 0:
@@ -248,7 +265,7 @@ public class resultApk : MonoBehaviour
     /// </summary>
     IEnumerator resultsFuncStart() {
         resultShow show = new resultShow();
-        UnityWebRequest www = UnityWebRequest.Get("http://g5api15.results.example/Home/get_result_status");
+        using UnityWebRequest www = UnityWebRequest.Get("http://g5api15.results.example/Home/get_result_status");
         Debug.Log(urlOne + "get_result_status");
         yield return www.SendWebRequest();
 
@@ -275,7 +292,7 @@ public class resultApk : MonoBehaviour
         resultsApi drawtime = new resultsApi();
         // The date is "20" plus the year text, then the month and day texts joined by "-", so year
         // options must hold two digits.
-        UnityWebRequest www = UnityWebRequest.Get(urlOne + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" +"20"+year.options[year.value].text+"-"+ month.options[month.value].text + "-" + day.options[day.value].text);
+        using UnityWebRequest www = UnityWebRequest.Get(urlOne + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" +"20"+year.options[year.value].text+"-"+ month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlOne + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();
@@ -394,7 +411,7 @@ public class resultApk : MonoBehaviour
     IEnumerator otherResultsFunc()
     {
         resultsApi drawtime = new resultsApi();
-        UnityWebRequest www = UnityWebRequest.Get(urlTwo + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
+        using UnityWebRequest www = UnityWebRequest.Get(urlTwo + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlTwo + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();
@@ -429,7 +446,7 @@ public class resultApk : MonoBehaviour
     IEnumerator otherResultsFuncCard()
     {
         resultsApi drawtime = new resultsApi();
-        UnityWebRequest www = UnityWebRequest.Get(urlFour + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
+        using UnityWebRequest www = UnityWebRequest.Get(urlFour + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlFour + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();
@@ -438,7 +455,10 @@ public class resultApk : MonoBehaviour
         // an object with an api_result field.
         string api_result = www.downloadHandler.text;
         Debug.Log(api_result + "api value");
-        drawtime = JsonUtility.FromJson<resultsApi>(api_result);
+        if (www.error == null)
+        {
+            drawtime = JsonUtility.FromJson<resultsApi>(api_result);
+        }
 
         if (www.error != null)
         {
@@ -467,7 +487,7 @@ public class resultApk : MonoBehaviour
   IEnumerator otherResultsFuncFootball()
     {
         resultsApi drawtime = new resultsApi();
-        UnityWebRequest www = UnityWebRequest.Get(urlThree + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-"+ month.options[month.value].text + "-" + day.options[day.value].text);
+        using UnityWebRequest www = UnityWebRequest.Get(urlThree + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-"+ month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlThree + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();

@@ -45,7 +45,9 @@ public class CardTests
         {
             DateTime next = Draws.Next();
             int coming = Draws.OfDate(next).Count(d => d >= next && d.Hour > 9);
-            s.Run("type card/fields/QS 3", "click card/advanceButton", "type card/advance/numbers 2", "click card/advance/close");
+            s.Run("type card/fields/QS 3", "click card/advanceButton", "type card/advance/numbers 2");
+            Assert.Equal("60", Text("card/bet"));
+            s.Run("click card/advance/close");
             Assert.Equal("60", Text("card/bet"));
             // Clear All shows the stake of one draw.
             s.Run("click card/advanceButton", "click card/advance/clear");
@@ -55,6 +57,11 @@ public class CardTests
             Assert.Equal("Remaining Draw : " + coming, adv.totalText.text);
             Assert.Equal(next.ToString("hh:mm"), adv.timeToogles[0].time.text);
             Assert.Equal(new[] { next.ToString("t"), next.AddMinutes(15).ToString("t") }, adv.selectedTimes);
+            // With the count field hidden, Select All picks every shown draw, pressed once or twice.
+            s.Run("click card/advanceButton");
+            GameObject.Find("card/advance/numbers").SetActive(false);
+            s.Run("click card/advance/all", "click card/advance/all");
+            Assert.Equal((coming, (30 * coming).ToString()), (adv.selectedTimes.Count, Text("card/bet")));
         }
     }
 

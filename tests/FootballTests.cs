@@ -54,8 +54,10 @@ public class FootballTests
             string screen = s.Run("click football/advance", "screen");
             Assert.Contains("football/advancePanel/draws/0/time: text=\"" + first.ToString("hh:mm") + "\"", screen);
             Assert.Contains("football/advancePanel/total: text=\"Remaining Draw : " + remaining + "\"", screen);
+            s.Run("type football/rows/0 1", "type football/advancePanel/count 2");
+            Assert.Equal("100", Logic().betText.text);
             // Clear All shows the stake of one draw.
-            s.Run("type football/rows/0 1", "type football/advancePanel/count 2", "click football/advancePanel/clear");
+            s.Run("click football/advancePanel/clear");
             Assert.Equal("50", Logic().betText.text);
             s.Run("type football/advancePanel/count 2", "click football/advancePanel/close");
             Assert.Equal(new[] { first.ToString("t"), first.AddMinutes(15).ToString("t") }, Logic().advBet.selectedTimes);
@@ -65,6 +67,11 @@ public class FootballTests
                 files.Select(f => f.Substring(f.IndexOf('('))).OrderBy(f => f));
             // The last ticket clears the picked draws.
             Assert.Empty(Logic().advBet.selectedTimes);
+            // With the count field hidden, Select All picks every shown draw, pressed once or twice.
+            s.Run("click football/advance");
+            GameObject.Find("football/advancePanel/count").SetActive(false);
+            s.Run("click football/advancePanel/all", "click football/advancePanel/all");
+            Assert.Equal(remaining, Logic().advBet.selectedTimes.Count);
         }
     }
 

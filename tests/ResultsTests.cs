@@ -43,8 +43,35 @@ public class ResultsTests
             Assert.Equal(Draws.Declared(other).Count, Count(shown, "cardRow(Clone)/time"));
             Assert.Contains("titos/day: (inactive) value=" + (other.Day - 1) + " ", s.Run("show titos/day"));
 
+            // The day options follow the month: January of last year has a 31st with its draws;
+            // April has 30 days, so the pick moves to the 30th.
+            var days = GameObject.Find("portrait/day").GetComponent<TMPro.TMP_Dropdown>();
+            int year = DateTime.Today.Year - 1;
+            shown = s.Run("choose portrait/year 1", "choose portrait/month 0", "choose portrait/day 30", "wait 0.5", "screen");
+            Assert.Equal((31, Draws.Declared(new DateTime(year, 1, 31)).Count), (days.options.Count, Count(shown, "cardRow(Clone)/time")));
+            shown = s.Run("choose portrait/month 3", "wait 0.5", "screen");
+            Assert.Equal((30, 29, Draws.Declared(new DateTime(year, 4, 30)).Count), (days.options.Count, days.value, Count(shown, "cardRow(Clone)/time")));
+
             s.Run("click exit");
             Assert.False(Runner.Execute("screen"));
+        }
+    }
+
+    [Fact]
+    public void AFailedCardFetchGoesBackToSignInWithTheError()
+    {
+        using (var s = new Session("results"))
+        {
+            Routes.Map("GET", ResultsApp.G5, "/Home/Fun_GET_sp_searchresult_datewise", r => StubAnswer.Text(500, "Server error"));
+            try
+            {
+                Assert.Contains("networkError: text=\"Slow Connection Detected\"", s.Run("wait 1", "click titos/games/3", "wait 0.5", "screen"));
+            }
+            finally
+            {
+                ResultsApp.Map();
+                loginID.networkError = null;
+            }
         }
     }
 }
