@@ -27,13 +27,14 @@ public class ThousandKeyBoardControls : MonoBehaviour
     public void arrowKeys()
     {
         // A diagonal needs both keys pressed in the same frame: up-right moves -10, up-left -12,
-        // down-left +10 and down-right +12. A move that would leave 0..119 is dropped.
+        // down-left +10 and down-right +12. A move that would leave 0..119 is dropped, and calKun
+        // goes back to field.
         if (Input.GetKeyDown(KeyCode.UpArrow) && Input.GetKeyDown(KeyCode.RightArrow))
         {
             calKun = calKun - 10;
             if (calKun < 0)
             {
-
+                calKun = field;
                 return;
 
             }
@@ -55,7 +56,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun = calKun - 12;
             if (calKun < 0)
             {
-
+                calKun = field;
                 return;
 
             }
@@ -76,7 +77,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun = calKun + 10;
             if (calKun > 119)
             {
-
+                calKun = field;
                 return;
 
             }
@@ -98,7 +99,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun = calKun + 12;
             if (calKun > 119)
             {
-
+                calKun = field;
                 return;
 
             }

@@ -96,8 +96,8 @@ public class advanceBet : MonoBehaviour
 
             if (dateValue.Hour < 22 && dateValue.Hour > 8)
             {
-                // enabledObj is added to here, not reset. delect, selectAll and closeAdvancePanel
-                // set it back to zero.
+                // enabledObj is added to here, not reset. delect and closeAdvancePanel set it back
+                // to zero.
                 enabledObj++;
                 timeToogles[i].gameObject.SetActive(true);
                 timeToogles[i].times = dateValue.ToString("t");
@@ -228,7 +228,6 @@ public class advanceBet : MonoBehaviour
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            enabledObj = 0;
         }
   
 

@@ -43,7 +43,7 @@ public class buttonHoldTripleFun : MonoBehaviour
             // The return skips the single-cell update at the end.
             if (funtarget.familytree)
             {
-                if (inputFieldArray[0] =thisIn)
+                if (inputFieldArray[0] ==thisIn)
                 {
                     for (int i = 0; i < inputFieldArray.Length; i++)
                     {
@@ -71,7 +71,7 @@ public class buttonHoldTripleFun : MonoBehaviour
         {
             if (funtarget.familytree)
             {
-                if (inputFieldArray[0] =thisIn)
+                if (inputFieldArray[0] ==thisIn)
                 {
                     for (int i = 0; i < inputFieldArray.Length; i++)
                     {
@@ -151,17 +151,17 @@ public class buttonHoldTripleFun : MonoBehaviour
     }
 
     /// <summary>
-    /// This is called only after inputMoney has parsed the text, so int.Parse does not throw here.
-    /// The amount must not exceed mainMoney and is capped at 999; a larger amount restores
-    /// middleMoney to thisVal.
+    /// The row, column and all-rows buttons call this on cells that may be empty: empty or
+    /// non-numeric text assigns nothing. The amount must not exceed mainMoney and is capped at 999;
+    /// a larger amount restores middleMoney to thisVal.
     /// </summary>
     public void assignMoneyFunc()
     {
         if (!funtarget.familytree)
         {
-            if (funtarget.mainMoney >= int.Parse(inputField.text))
+            if (int.TryParse(inputField.text, out int typed) && funtarget.mainMoney >= typed)
             {
-                int tempVal = int.Parse(inputField.text);
+                int tempVal = typed;
                 middleMoney = tempVal;
                 if (middleMoney > 999)
                 {
@@ -201,13 +201,14 @@ public class buttonHoldTripleFun : MonoBehaviour
             }
             else
             {
-               // A delta that leaves middleMoney negative is ignored.
+               // A delta that leaves middleMoney negative is ignored, and middleMoney goes back to
+               // thisVal.
                if (middleMoney>=0)
                 {
                     
                         
                         Money =Money+ mon;
-                middleMoney = middleMoney+ Money;
+                middleMoney = Money;
                         
                         thisVal = thisVal+ mon;
                         
@@ -215,6 +216,7 @@ public class buttonHoldTripleFun : MonoBehaviour
                         if (thisVal == 0)
                         {
                             inputField.text = "";
+                            inputMoney();
                         }
                         else
                         {
@@ -232,6 +234,10 @@ public class buttonHoldTripleFun : MonoBehaviour
 
                     
 
+                }
+                else
+                {
+                    middleMoney = thisVal;
                 }
 
             }

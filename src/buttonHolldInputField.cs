@@ -138,10 +138,10 @@ public class buttonHolldInputField : MonoBehaviour
 
     public void assignMoneyFunc()
     {
-        // int.Parse throws on empty or non-numeric text.
-        int MiddleMoney = int.Parse(inputField.text);
+        // Empty or non-numeric text assigns nothing.
+        parseDone = int.TryParse(inputField.text, out int MiddleMoney);
 
-        if (Money > MiddleMoney)
+        if (parseDone && Money > MiddleMoney)
         {
             middleMoney -= MiddleMoney;
             if (middleMoney > 198)
@@ -180,10 +180,11 @@ public class buttonHolldInputField : MonoBehaviour
             {
 
                 thisVal += mon;
-                // At zero the field is cleared and inputMoney is not called.
+                // At zero the field is cleared and inputMoney takes the whole stake back.
                 if (thisVal == 0)
                 {
                     inputField.text = "";
+                    inputMoney();
                     return;
                 }
                 // inputMoney re-reads this text, so the bet total follows through the field.

@@ -78,8 +78,12 @@ public class motorMode : MonoBehaviour
 
     private void OnEnable()
     {
-        // Every time the screen opens, the stake returns to 10 and ims[1] is shown.
+        // Every time the screen opens, the stake returns to 10 and only ims[1] is shown.
         money = 10;
+        for (int i = 0; i < ims.Length; i++)
+        {
+            ims[i].SetActive(false);
+        }
         ims[1].SetActive(true);
     }
 

@@ -35,6 +35,11 @@ public class CardTests
             Assert.Equal("30", Text("card/bet"));
             s.Run("type card/fields/QS \"\"");
             Assert.Equal("0", Text("card/bet"));
+            // A change that brings the stake to zero takes it back; an empty field assigns nothing.
+            s.Run("type card/fields/QS 5");
+            GameObject.Find("card/fields/QS").GetComponent<buttonHolldInputField>().assignMoneyFuncOut(-5, false);
+            Assert.Equal("0", Text("card/bet"));
+            Assert.DoesNotContain("Exception", s.Run("call card/fields/QS buttonHolldInputField.assignMoneyFunc"));
         }
     }
 

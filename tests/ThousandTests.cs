@@ -51,6 +51,8 @@ public class ThousandTests
             Assert.Contains(Line("hud/points", "text=\"110\""), screen);
             // Over 999: the cell refuses it, and the bet stays.
             Assert.Contains(Line("hud/bet", "text=\"55\""), s.Run("type grid/16 1500", "screen"));
+            // Row 0's header back to 0: its cells lose the 3, and those left at zero leave the bet too.
+            Assert.Contains(Line("hud/bet", "text=\"25\""), s.Run("type grid/10 0", "screen"));
             // Even shows 00, 02, ... and hides 01; Odd the other way round.
             screen = s.Run("click actions/even", "screen");
             Assert.True(screen.Contains(Line("grid/11", "input=")) && !screen.Contains(Line("grid/12", "input=")));
@@ -140,6 +142,8 @@ public class ThousandTests
             Assert.Equal(4, screen.Split('\n').Count(l => l.StartsWith("motor/rangePanel/tiles/tile(Clone)/text")));
             Assert.Contains("text=\"45\\nFP\\n20\"", screen);
             Assert.Contains(Line("hud/points", "text=\"80\""), screen);
+            // Clear empties the panel: a number added after it stands alone.
+            Assert.Contains(Line("hud/points", "text=\"20\""), s.Run("click motor/rangePanel/clear", "type motor/rangePanel/number 457", "screen"));
             Assert.Contains(Line("hud/points", "text=\"0\""), s.Run("click motor/rangePanel/close", "click motor/normal", "screen"));
         }
     }
@@ -160,6 +164,19 @@ public class ThousandTests
             screen = s.Run("type advance/count 3", "click advance/close", "screen");
             Assert.Contains(Line("hud/bet", "text=\"15\""), screen);
             Assert.Contains(Line("hud/points", "text=\"30\""), screen);
+        }
+        // Titos picks draws from the main screen: Select All twice, then a number, keeps picking.
+        using (var s = new Session("titos"))
+        {
+            s.Run("wait 0.2", "type grid/12 3", "type advanceDraws 2");
+            advanceBet advance = GameObject.Find("api").GetComponent<apiMain>().advancebet;
+            advance.selectAll();
+            int all = advance.selectedTimes.Count;
+            advance.selectAll();
+            Assert.True(all > 2);
+            Assert.Equal(all, advance.selectedTimes.Count);
+            s.Run("type advanceDraws 2");
+            Assert.Equal(2, advance.selectedTimes.Count);
         }
     }
 
