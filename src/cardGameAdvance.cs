@@ -112,15 +112,14 @@ public class cardGameAdvance : MonoBehaviour
         if (!selectNums.gameObject.activeInHierarchy)
         {
             selectedTimes.Clear();
-            // Only shown toggles count, so hidden toggles ticked above are not added.
-            for (int i = 0; i < timeToogles.Length; i++)
+            // Hidden toggles ticked above lie past enabledObj, so they are not added.
+            for (int i = 0; i < enabledObj; i++)
             {
-                if (timeToogles[i].gameObject.activeInHierarchy && timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+                if (timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
                 {
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            enabledObj = 0;
         }
 
         if (selectedTimes.Count > 0)

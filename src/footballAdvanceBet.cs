@@ -111,15 +111,14 @@ public class footballAdvanceBet : MonoBehaviour
         if (!selectNums.gameObject.activeInHierarchy)
         {
             selectedTimes.Clear();
-            // Only shown toggles count, so hidden toggles are left out.
-            for (int i = 0; i < timeToogles.Length; i++)
+            // Hidden toggles lie past enabledObj and are left out.
+            for (int i = 0; i < enabledObj; i++)
             {
-                if (timeToogles[i].gameObject.activeInHierarchy && timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+                if (timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
                 {
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            enabledObj = 0;
         }
 
 
