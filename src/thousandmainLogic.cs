@@ -1912,7 +1912,7 @@ public class thousandmainLogic : MonoBehaviour
                                         // The row is the position of the key's first character in
                                         // alphaNames. A key starting with anything else gives -1.
                                         var f = alphaNames.IndexOf(tenname[0].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         Debug.Log(multiplyInts[y]);
                                         betMoney -= v;
                                         Debug.Log(u);
@@ -1944,7 +1944,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         var f = alphaNames.IndexOf(tenname[0].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         betMoney += v;
                                         Debug.Log(u);
                                         betvalue[tenname] = allTarget[i].Money;
@@ -1957,13 +1957,14 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
+                                        var f = alphaNames.IndexOf(tenname[0].ToString());
                                         betMoney += u;
                                         betvalue[tenname] = allTarget[i].Money;
-                                        rowInts[y] += u;
-                                        rowTexts[y].text = rowInts[y].ToString();
+                                        rowInts[f] += u;
+                                        rowTexts[f].text = rowInts[f].ToString();
                                         if (sceneNum == 1)
                                         {
-                                            rowRangeTwo[y].text = (rowInts[y] * 2).ToString();
+                                            rowRangeTwo[f].text = (rowInts[f] * 2).ToString();
                                         }
                                     }
                                 }
@@ -2039,7 +2040,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         var f = alphaNames.IndexOf(tenname[0].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         Debug.Log(multiplyInts[y]);
                                         betMoney -= v;
                                         Debug.Log(u);
@@ -2072,7 +2073,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         var f = alphaNames.IndexOf(tenname[0].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         betMoney += v;
                                         Debug.Log(u);
                                         betvalue[tenname] = allTarget[i].Money;
@@ -2086,13 +2087,14 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
+                                        var f = alphaNames.IndexOf(tenname[0].ToString());
                                         betMoney += u;
                                         betvalue[tenname] = allTarget[i].Money;
-                                        rowInts[y] += u;
+                                        rowInts[f] += u;
                                         if (sceneNum == 1)
                                         {
-                                            rowTexts[y].text = rowInts[y].ToString();
-                                            rowRangeTwo[y].text = (rowInts[y] * 2).ToString();
+                                            rowTexts[f].text = rowInts[f].ToString();
+                                            rowRangeTwo[f].text = (rowInts[f] * 2).ToString();
                                         }
                                     }
                                 }
@@ -2179,7 +2181,7 @@ public class thousandmainLogic : MonoBehaviour
                                         // In scene 1 the key's second character is the set digit
                                         // and picks the row. Key "3507" goes to row 5.
                                         var f = int.Parse(allTarget[i].nameInt[1].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         Debug.Log(multiplyInts[y]);
                                         betMoney -= v;
                                         Debug.Log(u);
@@ -2211,7 +2213,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         var f = int.Parse(allTarget[i].nameInt[1].ToString());
-                                        var v = u * multiplyInts[y];
+                                        var v = u * multiplyInts[f];
                                         betMoney += v;
                                         Debug.Log(u);
                                         betvalue[allTarget[i].nameInt] = allTarget[i].Money;
@@ -2224,13 +2226,14 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
+                                        var f = int.Parse(allTarget[i].nameInt[1].ToString());
                                         betMoney += u;
                                         betvalue[allTarget[i].nameInt] = allTarget[i].Money;
-                                        rowInts[y] += u;
-                                        rowTexts[y].text = rowInts[y].ToString();
+                                        rowInts[f] += u;
+                                        rowTexts[f].text = rowInts[f].ToString();
                                         if (sceneNum == 1)
                                         {
-                                            rowRangeTwo[y].text = (rowInts[y] * 2).ToString();
+                                            rowRangeTwo[f].text = (rowInts[f] * 2).ToString();
                                         }
                                     }
                                 }
@@ -2518,14 +2521,15 @@ public class thousandmainLogic : MonoBehaviour
         List<string> betstiers = new List<string>();
         int setNumInt = int.Parse(first);
         // In scene 2 keys begin with the alphaNames entry, so the index is turned into that entry
-        // before matching. setNumInt keeps the numeric index for the row arrays.
+        // before matching. setNumInt keeps the numeric index for the row arrays. In scene 1 the
+        // set digit is a key's second character, after the series digit.
         if (sceneNum == 2)
         {
             first = alphaNames[int.Parse(first)];
         }
         foreach (var item in betvalue)
         {
-            if (item.Key[0].ToString() == first)
+            if (item.Key[sceneNum == 1 ? 1 : 0].ToString() == first)
             {
                 // Raw amounts are subtracted here, with no multiplyInts weighting.
                 rowInts[setNumInt] -= item.Value;
@@ -2536,7 +2540,7 @@ public class thousandmainLogic : MonoBehaviour
         {
             betvalue.Remove(betstiers[i]);
         }
-        if (allTarget[0].nameInt[0].ToString() == first)
+        if (allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString() == first)
         {
             for (int i = 0; i < seriesBool.Length; i++)
             {
@@ -2876,8 +2880,9 @@ public class thousandmainLogic : MonoBehaviour
             {
                 toggleYes = true;
                 // Switching off wipes every bet and row total. It then re-selects only the series
-                // given by the second character of the first cell's key, so one series stays
-                // selected.
+                // the grid shows, the first character of the first cell's key in scene 1 (keys of
+                // the other scenes carry no series: cell 00's second character gives series 0), so
+                // one series stays selected.
                 for (int i = 0; i < allTarget.Length; i++)
                 {
                     allTarget[i].Money = 0;
@@ -2898,7 +2903,7 @@ public class thousandmainLogic : MonoBehaviour
                     series[i].isOn = false;
                     seriesBool[i] = false;
                 }
-                seriesBool[int.Parse(allTarget[0].nameInt[1].ToString())] = true;
+                seriesBool[int.Parse(allTarget[0].nameInt[sceneNum == 1 ? 0 : 1].ToString())] = true;
                 toggleYes = false;
                 return;
 
@@ -3111,7 +3116,7 @@ public class thousandmainLogic : MonoBehaviour
                         rowRangeTwo[i].text = "";
                     }
                 }
-                betMoney = 0;
+                betMoney = rowInts.Sum();
                 for (int i = 10; i < sets.Length; i++)
                 {
                     sets[i].isOn = false;

@@ -83,6 +83,21 @@ public class ThousandTests
             screen = s.Run("click series/name/0", "click sets/clear/3", "screen");
             Assert.Contains(Line("grid/16/name", "text=\"0305\""), screen);
             Assert.Contains(Line("hud/bet", "text=\"5\""), screen);
+            // Clearing set 3 takes out set 3's bets (0305 here), not those of series 3 (3005).
+            Assert.Contains(Line("grid/16", "input=\"\" interactable=true"), screen);
+            screen = s.Run("key F7", "click sets/name/0", "type grid/16 5", "click series/on/3", "click sets/clear/3", "screen");
+            Assert.Contains(Line("grid/16/name", "text=\"3005\""), screen);
+            Assert.Contains(Line("grid/16", "input=\"5\" interactable=true"), screen);
+            // All series on, then off: the shown series (9) stays selected, so a stake goes on 9005, not on 0005.
+            screen = s.Run("key F7", "click series/all", "click series/all", "type grid/16 5", "click series/name/0", "screen");
+            Assert.Contains(Line("grid/16/name", "text=\"0005\""), screen);
+            Assert.Contains(Line("grid/16", "input=\"\" interactable=true"), screen);
+        }
+        using (var s = new Session("titos"))
+        {
+            // Titos' second half on and off again leaves set A's stake, and a print takes it (5 x 2 points).
+            string screen = s.Run("wait 0.2", "type grid/16 5", "click sets/secondHalf/10", "click sets/secondHalf/10", "click actions/print", "wait 0.5", "screen");
+            Assert.Contains(Line("hud/balance", "text=\"9990\""), screen);
         }
     }
 
@@ -106,6 +121,10 @@ public class ThousandTests
             Assert.Contains(Line("multiply/0", "text=\"*2\""), screen);
             Assert.DoesNotContain("folds/multipliers", screen);
             Assert.Contains(Line("folds/multipliers/x2", "isOn=false interactable=true"), s.Run("key F2", "screen"));
+            // Three-fold: 5 on 05, copied to set 3, raised to 8 and set 3 checked again: set 3's row grows to 8.
+            screen = s.Run("key F3", "type grid/16 5", "click sets/on/3", "type grid/16 8", "click sets/on/3", "screen");
+            Assert.Contains(Line("rowTotals/3", "text=\"8\""), screen);
+            Assert.Contains(Line("rowTotals/0", "text=\"16\""), screen);
         }
     }
 
