@@ -74,7 +74,7 @@ public class apiMain : MonoBehaviour
         allVal = GameObject.Find("allVal").GetComponent<allval>();
         if (TmainLogic.sceneNum == 2)
         {
-            loginID.url = "http://api1.lottery.example/Home/";
+            loginID.url = "https://api1.lottery.example/Home/";
             TmainLogic.multiplier = 2;
             loginID.sceneBack = 2;
             if (allVal.lastTitos.Length > 4)
@@ -86,7 +86,7 @@ public class apiMain : MonoBehaviour
         else if (TmainLogic.sceneNum == 3)
         {
             TmainLogic.multiplier = 10;
-            loginID.url = "http://api2.lottery.example/Home/";
+            loginID.url = "https://api2.lottery.example/Home/";
             loginID.sceneBack = 3;
             if (allVal.lastHockey.Length > 4)
             {
@@ -399,7 +399,7 @@ public class apiMain : MonoBehaviour
                         bet += kvp.Key + ",";
                         bet1 += kvp.Value + ",";
                         int num = TmainLogic.alphaNames.IndexOf(kvp.Key[0].ToString());
-                        if (num < 9)
+                        if (num < 10)
                         {
                             enterbet = "0" + num.ToString() + kvp.Key.Substring(kvp.Key.Length - 2);
                         }
@@ -687,7 +687,7 @@ public class apiMain : MonoBehaviour
         {
             string[] deleteTicketArray = PlayerPrefs.GetString("TitosadvBet").Split(char.Parse(","));
             DirectoryInfo dir = new DirectoryInfo(Application.dataPath + "/printHistory/future/");
-            FileInfo[] info = dir.GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+            FileInfo[] info = dir.GetFiles().OrderByDescending(p => p.CreationTime).Take(deleteTicketArray.Length - 1).Reverse().ToArray();
 
             DateTime dt = datevalue1.AddMinutes(15);
             for (int i = 0; i < deleteTicketArray.Length; i++)
@@ -716,7 +716,7 @@ public class apiMain : MonoBehaviour
             string path = Application.dataPath + (TmainLogic.sceneNum == 1 ? "/printHistory/thousand/" : "/printHistory/hockey/");
             DateTime dt = datevalue1.AddMinutes(15);
             DirectoryInfo dir = new DirectoryInfo(path);
-            FileInfo[] info = dir.GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+            FileInfo[] info = dir.GetFiles().OrderByDescending(p => p.CreationTime).Take(deleteTicketArray.Length - 1).Reverse().ToArray();
             for (int i = 0; i < deleteTicketArray.Length; i++)
             {
 
@@ -1161,7 +1161,6 @@ public class apiMain : MonoBehaviour
 
                         lastPoints.text = "";
                     }
-                    advanceDate = 0;
                 }
                 if (advancebet.selectedTimes.Count == 0)
                 {
@@ -1420,12 +1419,14 @@ public class apiMain : MonoBehaviour
     public void timeChange()
     {
         string[] separatedString;
+        string timeResult;
         for (int i = 0; i < resultsText.Length; i++)
         {
             resultsText[i].text = "";
         }
         results.Clear();
-        separatedString = resultsData[timeSelectText.text].Split(char.Parse(","));
+        resultsData.TryGetValue(timeSelectText.text, out timeResult);
+        separatedString = (timeResult ?? "").Split(char.Parse(","));
         for (int j = 0; j < separatedString.Length; j++)
         {
             if (!string.IsNullOrWhiteSpace(separatedString[j]))
@@ -1578,7 +1579,6 @@ public class apiMain : MonoBehaviour
         yield return zzz.SendWebRequest();
         string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
         Debug.Log(json);
-        resultObject = JsonUtility.FromJson<resultsApi>(json);
         if (zzz.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -1587,6 +1587,7 @@ public class apiMain : MonoBehaviour
         }
         else
         {
+            resultObject = JsonUtility.FromJson<resultsApi>(json);
             dateClear.text = ("20" + year.options[year.value].text + " - " + month.options[month.value].text + " - " + day.options[day.value].text);
             List<string> timesList = new List<string>();
             foreach (Transform child in indiParent.transform)
@@ -1651,13 +1652,18 @@ public class apiMain : MonoBehaviour
 
         string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
         Debug.Log(zzz.downloadHandler.text);
-        canbetArr = JsonUtility.FromJson<cancelbetarray>(json);
         if (zzz.error != null)
         {
             Debug.Log("Error" + zzz.error);
+            taskdone = true;
+            if (delOne)
+            {
+                TmainLogic.touchDisable.SetActive(false);
+            }
         }
         else
         {
+            canbetArr = JsonUtility.FromJson<cancelbetarray>(json);
             string path = TmainLogic.printObj.path.Substring(0, TmainLogic.printObj.path.Length - 4);
             File.Move(TmainLogic.printObj.path, path + "  deleted.pdf");
             deleteTicket.SetActive(true);

@@ -164,6 +164,7 @@ public class printThousand : MonoBehaviour
         {
             // Delete is disabled as soon as a reprint is attempted.
             wheelrotation.TmainLogic.deleteButton.interactable = false;
+            string printPath = CurrentDataPath;
             // UseShellExecute with the Print verb hands the file to whatever program Windows has
             // registered for printing it.
             Process p = new Process()
@@ -194,8 +195,9 @@ public class printThousand : MonoBehaviour
             // end in "reprinted.pdf" makes the history list disable it.
             p.Exited += (sender, e) =>
             {
-                string pathApp = CurrentDataPath.Substring(0, CurrentDataPath.Length - 4);
-                System.IO.File.Move(CurrentDataPath, pathApp + "     reprinted.pdf");
+                p.Dispose();
+                string pathApp = printPath.Substring(0, printPath.Length - 4);
+                System.IO.File.Move(printPath, pathApp + "     reprinted.pdf");
 
             };
 
@@ -264,9 +266,9 @@ public class printThousand : MonoBehaviour
             labelUserName = new Paragraph(string.Format("   Draw Time :" + DateTime.Parse(time).ToString("hh:mm") + " Date: " + datevalue.ToShortDateString()), font2);
             labelUserName.Alignment = 0;
             document.Add(labelUserName);
-            if (wheelrotation.TmainLogic.sceneNum == 3)
+            if (wheelrotation.TmainLogic.sceneNum != 2)
             {
-                // The printed ticket prefix is 15H for hockey and 15T otherwise.
+                // The printed ticket prefix is 15T for Titos and 15H otherwise, as the barcode.
                 labelUserName = new Paragraph(string.Format("   Ticket Number  : 15H" + tickNum), font2);
                 labelUserName.Alignment = 0;
                 document.Add(labelUserName);
@@ -510,6 +512,7 @@ public class printThousand : MonoBehaviour
             p.EnableRaisingEvents = true;
             p.Exited += (sender, e) =>
             {
+                p.Dispose();
             };
 
         }

@@ -74,6 +74,22 @@ public class ThousandTicketTests
             Assert.Contains(Line("hud/bet", "text=\"0\""), screen);
             Assert.Equal(3, Tickets(s, "future").Length);
             Assert.DoesNotContain("noBalance", s.Run("wait 4", "screen"));
+            Assert.StartsWith("https://", loginID.url);
+
+            // The server refuses the first of the two tickets (its balance short for a moment): the
+            // second still plays its own draw. Set J (index 9) is sent as row 09.
+            decimal held = Ledger.Balance("1001");
+            Ledger.Credit("1001", -held);
+            s.Run("click sets/name/9", "type grid/12 1", "type advanceDraws 2", "click actions/print");
+            for (int f = 0; f < 20 && Text("hud/lastTicket") != "Ticket Not Saved"; f++)
+            {
+                Runner.Frame();
+            }
+            Ledger.Credit("1001", held);
+            s.Run("wait 0.5");
+            Ticket last = Ledger.Find(Text("hud/lastTicket"));
+            Assert.Equal(draw.AddMinutes(15), last.Draw);
+            Assert.Equal("0901", last.Bets.Single().Number);
         }
     }
 
@@ -86,13 +102,26 @@ public class ThousandTicketTests
             Assert.Contains(Line("ticketDeleted/text", "text=\"Ticket deleted\""), screen);
             Assert.Contains(Line("hud/balance", "text=\"10000\""), screen);
             Assert.Contains(Line("actions/delete", "interactable=false"), screen);
-            Assert.EndsWith("(6(  deleted.pdf", Tickets(s, "thousand").Single());
+            string first = Tickets(s, "thousand").Single();
+            Assert.EndsWith("(6(  deleted.pdf", first);
+            // The printed number carries the barcode's prefix, the one this screen scans.
+            Assert.Contains("Ticket Number  : 15H" + first.Substring(0, first.IndexOf('(')), PdfText(Path.Combine(s.DataPath, "printHistory", "thousand", first)));
 
             s.Run("type grid/13 4", "click actions/advance", "type advance/count 2", "click advance/close", "click actions/print", "wait 0.5", "click actions/delete", "wait 0.5");
             // Each advance ticket is named by its own points.
             Assert.Equal(2, Tickets(s, "thousand").Count(f => f.EndsWith("(8(  deleted.pdf")));
             Assert.Equal("10000", Text("hud/balance"));
             Assert.True(Ledger.Tickets("Thousand").All(t => t.Cancelled));
+
+            // A network error while cancelling ends the delete and frees the screen; nothing is renamed.
+            s.Run("type grid/14 2", "click actions/advance", "type advance/count 2", "click advance/close", "click actions/print", "wait 0.5");
+            string server = Environment.GetEnvironmentVariable("GAME_SERVER");
+            Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:1");
+            s.Run("click actions/delete", "wait 0.5");
+            Environment.SetEnvironmentVariable("GAME_SERVER", server);
+            Assert.False(Active("touchDisable"));
+            Assert.Equal(2, Ledger.Tickets("Thousand").Count(t => !t.Cancelled));
+            Assert.Equal(3, Tickets(s, "thousand").Count(f => f.EndsWith("deleted.pdf")));
         }
     }
 
@@ -137,6 +166,10 @@ public class ThousandTicketTests
 
             screen = s.Run("choose resultsPanel/times 1", "screen");
             Assert.Contains(Line("resultsPanel/main/0", "text=\" 00" + DrawResults.Thousand(quarterPastNine)[0].ToString("D2") + "\""), screen);
+            // 9:45 PM is not drawn yet: nothing to show.
+            screen = s.Run("choose resultsPanel/times 51", "screen");
+            Assert.DoesNotContain("KeyNotFoundException", screen);
+            Assert.Contains(Line("resultsPanel/main/0", "text=\"\""), screen);
 
             // The draws of the day, every other one: the newest first, each set's numbers in its row.
             screen = s.Run("click resultsPanel/byDraw/0", "wait 0.5", "screen");

@@ -112,7 +112,7 @@ namespace GameServer
         /// The winning bets of a ticket against its draw's result.
         /// Thousand: key "SSNN" (series, set, number) wins when the draw's number for that series
         /// and set is NN; shown "A" + series (3 digits) + set + NN.
-        /// Titos: row (2 digits; the code sends "9" for row 9) + NN wins when row's number is NN;
+        /// Titos: row (2 digits) + NN wins when row's number is NN;
         /// shown "A" + row (3 digits) + NN. Both pay qty × (totalpoints / totalqty) × 90.
         /// Hockey (qty is points): STRAIGHT the number ×900, BOX any order ×900/orderings of the
         /// result (150, 300 or 900), FP first two, BP last two, SP first and last digit ×90;
