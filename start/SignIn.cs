@@ -11,8 +11,8 @@ public static class SignIn
     public static void Build()
     {
         loginID.logedId = retailer;
-        loginID.url = "http://api0.lottery.example/Home/";
-        loginID.urlFour = "http://card.lottery.example/Home/";
+        loginID.url = "https://api0.lottery.example/Home/";
+        loginID.urlFour = "https://card.lottery.example/Home/";
         if (GameObject.Find("logIm") == null)
         {
             GameObject logIm = new GameObject("logIm");

@@ -16,7 +16,7 @@ public static class CardScene
 
     public static void Build()
     {
-        loginID.url = "http://card.lottery.example/Home/";
+        loginID.url = "https://card.lottery.example/Home/";
         Sprite[] cardArt = new Sprite[Cards.Length];
         for (int i = 0; i < Cards.Length; i++)
         {

@@ -9,7 +9,7 @@ public static class FootballScene
 {
     public static void Build()
     {
-        loginID.url = "http://football.lottery.example/Home/";
+        loginID.url = "https://football.lottery.example/Home/";
         GameObject root = Make.Obj("football", null);
         mainLogicATwo3 main = root.AddComponent<mainLogicATwo3>();
         main.mainMoneyText = Make.Text("balance", root);

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static class HorseScene
 {
-    public const string Url = "http://horse.lottery.example/Home/";
+    public const string Url = "https://horse.lottery.example/Home/";
     public static readonly string[] Names = { "Thunder", "Blaze", "Comet", "Storm", "Shadow", "Spirit", "Lightning", "Arrow", "Rocket", "Ace" };
 
     /// <summary>The chip value each press of a horse stakes.</summary>

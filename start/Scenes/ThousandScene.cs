@@ -17,7 +17,7 @@ using UnityEngine.UI;
 
 public static class ThousandScene
 {
-    static readonly string[] Hosts = { null, "http://api0.lottery.example/Home/", "http://api1.lottery.example/Home/", "http://api2.lottery.example/Home/" };
+    static readonly string[] Hosts = { null, "https://api0.lottery.example/Home/", "https://api1.lottery.example/Home/", "https://api2.lottery.example/Home/" };
 
     /// <summary>Scenes 1 (thousand), 2 (Titos) and 3 (hockey), by the build index being loaded.</summary>
     public static void Build()
