@@ -793,10 +793,10 @@ public class apiMain : MonoBehaviour
     {
         claimpointsArray claimpointsArr = new claimpointsArray();
         Debug.Log(loginID.url + "Fun_sp_update_ticket_desktop/?winval=" + scanNum.text.Substring(3) + "&retailerid=" + loginID.logedId);
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_sp_update_ticket_desktop/?winval=" + scanNum.text.Substring(3) + "&retailerid=" + loginID.logedId);
-            yield return zzz.SendWebRequest();
-        string json = "{\"Get_ClaimDetails_Result\":" + zzz.downloadHandler.text + "}";
-        Debug.Log(zzz.downloadHandler.text);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "Fun_sp_update_ticket_desktop/?winval=" + scanNum.text.Substring(3) + "&retailerid=" + loginID.logedId);
+            yield return request.SendWebRequest();
+        string json = "{\"Get_ClaimDetails_Result\":" + request.downloadHandler.text + "}";
+        Debug.Log(request.downloadHandler.text);
         claimpointsArr = JsonUtility.FromJson<claimpointsArray>(json);
         TmainLogic.mainMoney = claimpointsArr.Get_ClaimDetails_Result[0].Balance;
         TmainLogic.mainmoneyText.text = TmainLogic.mainMoney.ToString();
@@ -813,17 +813,17 @@ public class apiMain : MonoBehaviour
     IEnumerator balanceAPI()
     {
         balanceclassArray balanceArr = new balanceclassArray();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
         Debug.Log( loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        Debug.Log(zzz.downloadHandler.text);
-        string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
-        Debug.Log(zzz.error);
-        if(zzz.error != null)
+        request.timeout = 4;
+        yield return request.SendWebRequest();
+        Debug.Log(request.downloadHandler.text);
+        string json = "{\"api_result\":" + request.downloadHandler.text + "}";
+        Debug.Log(request.error);
+        if(request.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
             SceneManager.LoadScene(0);
         }
         else
@@ -841,16 +841,16 @@ public class apiMain : MonoBehaviour
     public IEnumerator lastfiveAPI()
     {
         lastfiveObj lastFive = new lastfiveObj();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url+ "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url+ "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         Debug.Log(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
+        request.timeout = 4;
+        yield return request.SendWebRequest();
+        string json = "{\"api_result\":" + request.downloadHandler.text + "}";
         Debug.Log(json);
-        if(zzz.error != null)
+        if(request.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
             SceneManager.LoadScene(0);
         }
         else
@@ -1030,19 +1030,19 @@ public class apiMain : MonoBehaviour
     IEnumerator ticketInfAPI()
     {
         ticketNum ticketNo = new ticketNum();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "SaveTicket_Generatenew2/?username=" + loginID.logedId + "&usercode=" + loginID.logedId);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "SaveTicket_Generatenew2/?username=" + loginID.logedId + "&usercode=" + loginID.logedId);
         Debug.Log(loginID.url + "SaveTicket_Generatenew2/?username="+loginID.logedId+"&usercode="+loginID.logedId);
-        yield return zzz.SendWebRequest();
-        if (zzz.error != null)
+        yield return request.SendWebRequest();
+        if (request.error != null)
         {
                 loginID.networkError = "Slow Connection Detected";
-                Debug.Log("Error" + zzz.error);
+                Debug.Log("Error" + request.error);
                 SceneManager.LoadScene(0);
         }
         else
         {
 
-            ticketNo = JsonUtility.FromJson<ticketNum>(zzz.downloadHandler.text);
+            ticketNo = JsonUtility.FromJson<ticketNum>(request.downloadHandler.text);
             ticketNumPrintstr = ticketNo.TicketNumber;
             ticketNumLength = ticketNumPrintstr.Length + 3;
             StartCoroutine(sendInfoAPI(ticketNo.TicketNumber));
@@ -1110,23 +1110,23 @@ public class apiMain : MonoBehaviour
 
 
 
-        UnityWebRequest zzz = UnityWebRequest.Post(loginID.url + "SaveTicket_advance10/", form);
+        UnityWebRequest request = UnityWebRequest.Post(loginID.url + "SaveTicket_advance10/", form);
         Debug.Log(loginID.url + "SaveTicket_advance10/");
-        yield return zzz.SendWebRequest();
+        yield return request.SendWebRequest();
 
-        Debug.Log(zzz.downloadHandler.text);
-        if (zzz.error != null)
+        Debug.Log(request.downloadHandler.text);
+        if (request.error != null)
         {
-                            Debug.Log("Error" + zzz.error);
+                            Debug.Log("Error" + request.error);
                             SceneManager.LoadScene(0);
         }
         else
         {
 
-            resultInf = JsonUtility.FromJson<resultInfo>(zzz.downloadHandler.text);
-            if (zzz.error != null)
+            resultInf = JsonUtility.FromJson<resultInfo>(request.downloadHandler.text);
+            if (request.error != null)
             {
-                Debug.Log("Error" + zzz.error);
+                Debug.Log("Error" + request.error);
                 loginID.networkError = "Slow Connection Detected";
                 SceneManager.LoadScene(0);
             }
@@ -1202,15 +1202,15 @@ public class apiMain : MonoBehaviour
     {
         scanObj scanObject = new scanObj();
 
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "fun_get_ticketdetails?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "fun_get_ticketdetails?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
 
         Debug.Log(loginID.url + "fun_get_ticketdetails?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
-        yield return zzz.SendWebRequest();
-        string json = "{\"Get_TICKETDETAILS_Result\":" + zzz.downloadHandler.text + "}";
-        Debug.Log(zzz.downloadHandler.text);
-        if (zzz.error != null)
+        yield return request.SendWebRequest();
+        string json = "{\"Get_TICKETDETAILS_Result\":" + request.downloadHandler.text + "}";
+        Debug.Log(request.downloadHandler.text);
+        if (request.error != null)
         {
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
         }
         else
         {
@@ -1332,16 +1332,16 @@ public class apiMain : MonoBehaviour
     IEnumerator resultsFunc()
     {
         resultsApi resultObject = new resultsApi();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
-        yield return zzz.SendWebRequest();
-        string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
+        yield return request.SendWebRequest();
+        string json = "{\"api_result\":" + request.downloadHandler.text + "}";
         Debug.Log(json);
 
-        if(zzz.error != null)
+        if(request.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
             SceneManager.LoadScene(0);
         }
         else
@@ -1574,15 +1574,15 @@ public class apiMain : MonoBehaviour
     IEnumerator otherResultsFunc()
     {
         resultsApi resultObject = new resultsApi();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
-        yield return zzz.SendWebRequest();
-        string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
+        yield return request.SendWebRequest();
+        string json = "{\"api_result\":" + request.downloadHandler.text + "}";
         Debug.Log(json);
-        if (zzz.error != null)
+        if (request.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
             SceneManager.LoadScene(0);
         }
         else
@@ -1608,12 +1608,12 @@ public class apiMain : MonoBehaviour
     {
         winObj scanObject = new winObj();
 
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_sp_get_ticket_win_details?ticketnumber=" + sendTic);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "Fun_sp_get_ticket_win_details?ticketnumber=" + sendTic);
 
         Debug.Log(loginID.url + "Fun_sp_get_ticket_win_details?ticketnumber=" + sendTic+"&retailerid="+loginID.logedId);
-        yield return zzz.SendWebRequest();
-        string json = "{\"Get_TICKETDETAILS_Result\":" + zzz.downloadHandler.text + "}";
-        Debug.Log(zzz.downloadHandler.text);
+        yield return request.SendWebRequest();
+        string json = "{\"Get_TICKETDETAILS_Result\":" + request.downloadHandler.text + "}";
+        Debug.Log(request.downloadHandler.text);
         scanObject = JsonUtility.FromJson<winObj>(json);
         {
 
@@ -1646,15 +1646,15 @@ public class apiMain : MonoBehaviour
     IEnumerator cancelBetAPI(string tickNum, bool delOne)
     {
         cancelbetarray canbetArr = new cancelbetarray();
-        UnityWebRequest zzz = UnityWebRequest.Get(loginID.url + "Fun_delete_last_ticket/?retailerid=" + loginID.logedId + "&drawid=" + tickNum);
+        UnityWebRequest request = UnityWebRequest.Get(loginID.url + "Fun_delete_last_ticket/?retailerid=" + loginID.logedId + "&drawid=" + tickNum);
         Debug.Log(loginID.urlFour + "Fun_delete_last_ticket/?retailerid=" + loginID.logedId + "&drawid=" + tickNum);
-        yield return zzz.SendWebRequest();
+        yield return request.SendWebRequest();
 
-        string json = "{\"api_result\":" + zzz.downloadHandler.text + "}";
-        Debug.Log(zzz.downloadHandler.text);
-        if (zzz.error != null)
+        string json = "{\"api_result\":" + request.downloadHandler.text + "}";
+        Debug.Log(request.downloadHandler.text);
+        if (request.error != null)
         {
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
             taskdone = true;
             if (delOne)
             {
@@ -1694,14 +1694,14 @@ public class apiMain : MonoBehaviour
     {
         statusBool boolObject = new statusBool();
 
-        UnityWebRequest zzz = UnityWebRequest.Get("https://status.lottery.example/getStatus");
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        Debug.Log(zzz.downloadHandler.text);
-        boolObject = JsonUtility.FromJson<statusBool>(zzz.downloadHandler.text);
-        if (zzz.error != null)
+        UnityWebRequest request = UnityWebRequest.Get("https://status.lottery.example/getStatus");
+        request.timeout = 4;
+        yield return request.SendWebRequest();
+        Debug.Log(request.downloadHandler.text);
+        boolObject = JsonUtility.FromJson<statusBool>(request.downloadHandler.text);
+        if (request.error != null)
         {
-            Debug.Log("Error" + zzz.error);
+            Debug.Log("Error" + request.error);
         }
         else
         {
@@ -1726,12 +1726,12 @@ public class apiMain : MonoBehaviour
     {
         imageGet getLink = new imageGet();
 
-        UnityWebRequest zzz = UnityWebRequest.Get("https://status.lottery.example/getImageLink");
-        zzz.timeout = 4;
-        yield return zzz.SendWebRequest();
-        Debug.Log(zzz.downloadHandler.text);
-        getLink = JsonUtility.FromJson<imageGet>(zzz.downloadHandler.text);
-        if (zzz.error == null)
+        UnityWebRequest request = UnityWebRequest.Get("https://status.lottery.example/getImageLink");
+        request.timeout = 4;
+        yield return request.SendWebRequest();
+        Debug.Log(request.downloadHandler.text);
+        getLink = JsonUtility.FromJson<imageGet>(request.downloadHandler.text);
+        if (request.error == null)
         {
             {
                 if (!string.IsNullOrEmpty(getLink.imageLink))
