@@ -28,7 +28,7 @@ public class printThousand : MonoBehaviour
     /// The next PlayerPrefs history slot, tic0 to tic7. It is not saved, so each session starts
     /// writing at tic0.
     /// </summary>
-    int tickNumT;
+    int historySlot;
     string columns;
     public string CurrentDataPath;
     public rePrintTwelve[] reprintObj;
@@ -38,8 +38,8 @@ public class printThousand : MonoBehaviour
     public RawImage imBar;
     Texture2D tex;
     rePrintTwelve reprintT;
-    string jk;
-    string mainT;
+    string receiptTickNum;
+    string lastTickNum;
     public GameObject rePrintObj;
     public TextMeshProUGUI tmp;
 
@@ -92,38 +92,35 @@ public class printThousand : MonoBehaviour
 
                 }
 
-                var listfind = new List<FileInfo>(8);
+                var files = new List<FileInfo>(8);
                 foreach (FileInfo file in di.GetFiles("*.pdf"))
                 {
 
-                    listfind.Add(file);
+                    files.Add(file);
                 }
-                int obj = 0;
+                int slot = 0;
                 // Files fill the slots in reverse order. reprintObj needs a slot for each
                 // remaining file, which is at most no + 1.
-                for (int i = listfind.Count - 1; i >= 0; i--)
+                for (int i = files.Count - 1; i >= 0; i--)
                 {
                     UnityEngine.Debug.Log(i);
-                    reprintObj[obj].dataPath = listfind[i].DirectoryName + "/" + listfind[i].Name;
+                    reprintObj[slot].dataPath = files[i].DirectoryName + "/" + files[i].Name;
                     
                     // Reprinted receipts carry "reprinted" in their name, so their button is
                     // disabled and they cannot be printed again. Names containing "del" are
                     // disabled too.
-                    if(listfind[i].Name.Contains("rep") ||listfind[i].Name.Contains("del"))
+                    if(files[i].Name.Contains("rep") ||files[i].Name.Contains("del"))
                     {
-                        reprintObj[obj].button.interactable=false;
+                        reprintObj[slot].button.interactable=false;
                     }
                     else
                     {
-                        reprintObj[obj].button.interactable = true;
+                        reprintObj[slot].button.interactable = true;
                     }
                     // Turns the file name back into display text: "1234(10_30(50(.pdf" becomes
                     // 1234, 10:30 and 50, separated by wide spaces.
-                    string tempName = listfind[i].Name.Substring(0, listfind[i].Name.Length - 4);
-                    string hg = tempName.Replace("_", ":");
-                    string bp = hg.Replace("(", "                ");
-                    reprintObj[obj].textName.text = bp;
-                    obj = obj + 1;
+                    reprintObj[slot].textName.text = files[i].Name.Substring(0, files[i].Name.Length - 4).Replace("_", ":").Replace("(", "                ");
+                    slot = slot + 1;
                 }
         rePrintObj.SetActive(true);
 
@@ -258,114 +255,110 @@ public class printThousand : MonoBehaviour
 
             document.Open();
             document.NewPage();
-            Font font2 = FontFactory.GetFont("Arial", 8f, (int)iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            Paragraph labelUserName = new Paragraph(string.Format("                        " + loginID.logedId), font2);
-            labelUserName.Alignment = 0;
+            Font font = FontFactory.GetFont("Arial", 8f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            Paragraph line = new Paragraph(string.Format("                        " + loginID.logedId), font);
+            line.Alignment = Element.ALIGN_LEFT;
 
             // The hh format gives a 12-hour clock with no AM or PM marker.
-            labelUserName = new Paragraph(string.Format("   Draw Time :" + DateTime.Parse(time).ToString("hh:mm") + " Date: " + datevalue.ToShortDateString()), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
+            line = new Paragraph(string.Format("   Draw Time :" + DateTime.Parse(time).ToString("hh:mm") + " Date: " + datevalue.ToShortDateString()), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
             if (wheelrotation.TmainLogic.sceneNum != 2)
             {
                 // The printed ticket prefix is 15T for Titos and 15H otherwise, as the barcode.
-                labelUserName = new Paragraph(string.Format("   Ticket Number  : 15H" + tickNum), font2);
-                labelUserName.Alignment = 0;
-                document.Add(labelUserName);
+                line = new Paragraph(string.Format("   Ticket Number  : 15H" + tickNum), font);
+                line.Alignment = Element.ALIGN_LEFT;
+                document.Add(line);
             }
             else
             {
-                labelUserName = new Paragraph(string.Format("   Ticket Number  : 15T" + tickNum), font2);
-                labelUserName.Alignment = 0;
-                document.Add(labelUserName);
+                line = new Paragraph(string.Format("   Ticket Number  : 15T" + tickNum), font);
+                line.Alignment = Element.ALIGN_LEFT;
+                document.Add(line);
             }
-            labelUserName = new Paragraph(string.Format("   DOP    :   " + DateTime.Now.ToString("h:mm") + " " + datevalue.ToShortDateString()), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
+            line = new Paragraph(string.Format("   DOP    :   " + DateTime.Now.ToString("h:mm") + " " + datevalue.ToShortDateString()), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
             if (wheelrotation.TmainLogic.sceneNum == 3)
             {
-                labelUserName = new Paragraph(string.Format("   Retailer ID  : " + loginID.logedId + "  Hockey"), font2);
-                labelUserName.Alignment = 0;
-                document.Add(labelUserName);
+                line = new Paragraph(string.Format("   Retailer ID  : " + loginID.logedId + "  Hockey"), font);
+                line.Alignment = Element.ALIGN_LEFT;
+                document.Add(line);
             }
             else
             {
-                labelUserName = new Paragraph(string.Format("   Retailer ID  : " + loginID.logedId + "     Titos"), font2);
-                labelUserName.Alignment = 0;
-                document.Add(labelUserName);
+                line = new Paragraph(string.Format("   Retailer ID  : " + loginID.logedId + "     Titos"), font);
+                line.Alignment = Element.ALIGN_LEFT;
+                document.Add(line);
             }
-            labelUserName = new Paragraph(string.Format("------------------------------------------------"), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
-            labelUserName = new Paragraph(string.Format("   Num   Qty    Num   Qty    Num   Qty"), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
-            labelUserName = new Paragraph(string.Format("                             "), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
+            line = new Paragraph(string.Format("------------------------------------------------"), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
+            line = new Paragraph(string.Format("   Num   Qty    Num   Qty    Num   Qty"), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
+            line = new Paragraph(string.Format("                             "), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
 
-            int k = 0;
-
-            Font font3 = iTextSharp.text.FontFactory.GetFont("Arial", 9f, (int)iTextSharp.text.Font.BOLD, BaseColor.BLACK);
-            Font font4 = iTextSharp.text.FontFactory.GetFont("Arial", 7f, (int)iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+            Font cellFont = iTextSharp.text.FontFactory.GetFont("Arial", 7f, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
             // Three Num/Qty pairs per row, matching the header line.
-            PdfPTable nestedtable = new PdfPTable(3);
-            nestedtable.WidthPercentage = 65;
+            PdfPTable pdfTable = new PdfPTable(3);
+            pdfTable.WidthPercentage = 65;
             UnityEngine.Debug.Log(wheelrotation.TmainLogic.betvalue.Count);
 
             foreach (KeyValuePair<string, int> item in wheelrotation.TmainLogic.betvalue)
             {
-                k = k + 1;
                 columns = item.Key  + "      " + item.Value.ToString() ;
-                nestedtable.AddCell(new PdfPCell(new Phrase(columns, font4)));
+                pdfTable.AddCell(new PdfPCell(new Phrase(columns, cellFont)));
            }
             // iTextSharp leaves out an unfinished last row, so two blank cells let the last one or
             // two entries print.
             for (int m = 0; m < 2; m++)
             {
-                nestedtable.AddCell(new PdfPCell(new Phrase("   ", font4)));
+                pdfTable.AddCell(new PdfPCell(new Phrase("   ", cellFont)));
             }
 
-            Paragraph p4 = new Paragraph();
-            p4.IndentationLeft = 7f;
-            nestedtable.HorizontalAlignment = 0;
-            p4.Add(nestedtable);
-            p4.Alignment = 0;
-            document.Add(p4);
+            Paragraph paragraph = new Paragraph();
+            paragraph.IndentationLeft = 7f;
+            pdfTable.HorizontalAlignment = Element.ALIGN_LEFT;
+            paragraph.Add(pdfTable);
+            paragraph.Alignment = Element.ALIGN_LEFT;
+            document.Add(paragraph);
             if (wheelrotation.TmainLogic.sceneNum == 3)
             {
                 if (wheelrotation.TmainLogic.motor.activeInHierarchy)
                 {
-                    labelUserName = new Paragraph(string.Format("Points  : " + wheelrotation.TmainLogic.betMoney.ToString()), font2);
-                    labelUserName.Alignment = 0;
-                    document.Add(labelUserName);
+                    line = new Paragraph(string.Format("Points  : " + wheelrotation.TmainLogic.betMoney.ToString()), font);
+                    line.Alignment = Element.ALIGN_LEFT;
+                    document.Add(line);
                 }
                 else
                 {
-                    labelUserName = new Paragraph(string.Format("   Qty  : " + (wheelrotation.TmainLogic.betMoney).ToString() + "          Points  : " + (wheelrotation.TmainLogic.betMoney*10).ToString()), font2);
-                    labelUserName.Alignment = 0;
-                    document.Add(labelUserName);
+                    line = new Paragraph(string.Format("   Qty  : " + (wheelrotation.TmainLogic.betMoney).ToString() + "          Points  : " + (wheelrotation.TmainLogic.betMoney*10).ToString()), font);
+                    line.Alignment = Element.ALIGN_LEFT;
+                    document.Add(line);
                 }
 
 
             }
             else
             {
-                labelUserName = new Paragraph(string.Format("   Points  : " + (wheelrotation.TmainLogic.betMoney*2).ToString()), font2);
-                labelUserName.Alignment = 0;
-                document.Add(labelUserName);
+                line = new Paragraph(string.Format("   Points  : " + (wheelrotation.TmainLogic.betMoney*2).ToString()), font);
+                line.Alignment = Element.ALIGN_LEFT;
+                document.Add(line);
             }
 
-            labelUserName = new Paragraph(string.Format("                                    "), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
-            labelUserName = new Paragraph(string.Format("                                    "), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
+            line = new Paragraph(string.Format("                                    "), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
+            line = new Paragraph(string.Format("                                    "), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
             PdfContentByte pdfContentByte = writer.DirectContent;
 
             Barcode128 barcode128 = new Barcode128();
-            barcode128.TextAlignment = 0;
+            barcode128.TextAlignment = Element.ALIGN_LEFT;
             // The barcode uses 15T only for sceneNum 2 and 15H otherwise.
             if (wheelrotation.TmainLogic.sceneNum == 2)
             {
@@ -380,13 +373,13 @@ public class printThousand : MonoBehaviour
             barcode128.Extended = true;
 
             iTextSharp.text.Image image = barcode128.CreateImageWithBarcode(pdfContentByte, iTextSharp.text.BaseColor.BLACK, iTextSharp.text.BaseColor.BLACK);
-            labelUserName = new Paragraph("       ");
-            labelUserName.Add(new Chunk(image, 0, 0));
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
-            labelUserName = new Paragraph(string.Format("   FOR AMUSEMENT PURPOSE ONLY."), font2);
-            labelUserName.Alignment = 0;
-            document.Add(labelUserName);
+            line = new Paragraph("       ");
+            line.Add(new Chunk(image, 0, 0));
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
+            line = new Paragraph(string.Format("   FOR AMUSEMENT PURPOSE ONLY."), font);
+            line.Alignment = Element.ALIGN_LEFT;
+            document.Add(line);
 
             // The document is closed before the using block ends, so the file is complete on disk
             // before PrintFiles sends it to the printer.
@@ -398,56 +391,53 @@ public class printThousand : MonoBehaviour
 
     public void generateTextFile(string tickNum)
     {
-        mainT = tickNum;
-        string dataR = "";
+        lastTickNum = tickNum;
+        string content = "";
         // Keeps the eight latest entries. When the slots are full, each tic slot takes the value
         // of the next one, tic0 is dropped, and the new entry goes into tic7.
-        if (tickNumT > 7)
+        if (historySlot > 7)
         {
             UnityEngine.Debug.Log("jj");
             for (int i = 0; i < 8; i++)
             {
-                int l = i + 1;
-                PlayerPrefs.SetString("tic" + i.ToString(), PlayerPrefs.GetString("tic" + l.ToString()));
+                PlayerPrefs.SetString("tic" + i.ToString(), PlayerPrefs.GetString("tic" + (i + 1).ToString()));
 
 
             }
-            tickNumT = 7;
+            historySlot = 7;
 
-            PlayerPrefs.SetString("tic" + tickNumT.ToString(), tickNum + "      " + wheelrotation.datevalue1.ToString("HH:mm") + "      " + wheelrotation.TmainLogic.betMoney.ToString());
+            PlayerPrefs.SetString("tic" + historySlot.ToString(), tickNum + "      " + wheelrotation.datevalue1.ToString("HH:mm") + "      " + wheelrotation.TmainLogic.betMoney.ToString());
 
         }
         else
         {
 
-            PlayerPrefs.SetString("tic" + tickNumT.ToString(), tickNum + "      " + wheelrotation.datevalue1.ToString("HH:mm") + "      " + wheelrotation.TmainLogic.betMoney.ToString());
+            PlayerPrefs.SetString("tic" + historySlot.ToString(), tickNum + "      " + wheelrotation.datevalue1.ToString("HH:mm") + "      " + wheelrotation.TmainLogic.betMoney.ToString());
         }
-        tickNumT++;
+        historySlot++;
         UnityEngine.Debug.Log(path);
-        dataR =  dataR + "Draw Time :" +wheelrotation.nextDrawText.text + " Date: " + System.DateTime.Today.ToString() + "\n";
-        dataR += "Ticket Number  : \n";
+        content =  content + "Draw Time :" +wheelrotation.nextDrawText.text + " Date: " + System.DateTime.Today.ToString() + "\n";
+        content += "Ticket Number  : \n";
         // A comma-separated ticket number is written one part per line.
         string[] values = tickNum.Split(char.Parse(","));
         for (int i = 0; i < values.Length; i++)
         {
-            dataR = dataR + values[i] + ",\n";
+            content = content + values[i] + ",\n";
         }
-        dataR = dataR + "DOP    :   " + DateTime.Now + "\n";
-        dataR = dataR + "Retailer ID  : " + loginID.logedId + "\n";
-        dataR += "--------------\n";
-        dataR += "      Num   Qty\n";
-        dataR += "------------\n";
-        int GJ = 0;
+        content = content + "DOP    :   " + DateTime.Now + "\n";
+        content = content + "Retailer ID  : " + loginID.logedId + "\n";
+        content += "--------------\n";
+        content += "      Num   Qty\n";
+        content += "------------\n";
         foreach (KeyValuePair<string, int> item in wheelrotation.TmainLogic.betvalue)
         {
-            GJ = GJ + 1;
             UnityEngine.Debug.Log(item.Key);
-            dataR += "      " + item.Key + "   " + item.Value.ToString() + "\n";
+            content += "      " + item.Key + "   " + item.Value.ToString() + "\n";
         }
 
-        dataR += "-----------------------------------------------------------\n";
-        dataR = dataR + "Points  : " + (wheelrotation.TmainLogic.sceneNum != 3 ? wheelrotation.TmainLogic.betMoney*2 : wheelrotation.TmainLogic.motor.activeInHierarchy ? wheelrotation.TmainLogic.betMoney : wheelrotation.TmainLogic.betMoney*10).ToString() + "\n";
-        dataR += "FOR AMUSEMENT PURPOSE ONLY.\n";
+        content += "-----------------------------------------------------------\n";
+        content = content + "Points  : " + (wheelrotation.TmainLogic.sceneNum != 3 ? wheelrotation.TmainLogic.betMoney*2 : wheelrotation.TmainLogic.motor.activeInHierarchy ? wheelrotation.TmainLogic.betMoney : wheelrotation.TmainLogic.betMoney*10).ToString() + "\n";
+        content += "FOR AMUSEMENT PURPOSE ONLY.\n";
 
         var writer = new ZXing.BarcodeWriter();
         writer.Format = ZXing.BarcodeFormat.QR_CODE;
@@ -456,8 +446,8 @@ public class printThousand : MonoBehaviour
             Height = 256,
             Width = 256
         };
-        UnityEngine.Debug.Log(dataR);
-        newtab.DownloadToFile(dataR, jk, "print.rtf");
+        UnityEngine.Debug.Log(content);
+        newtab.DownloadToFile(content, receiptTickNum, "print.rtf");
 
     }
 
