@@ -39,17 +39,17 @@ public class print2 : MonoBehaviour
     /// </summary>
     public void reprint() {
 
-        DirectoryInfo sourcee = new DirectoryInfo(Application.dataPath + "/printHistory/horse/");
+        DirectoryInfo dir = new DirectoryInfo(Application.dataPath + "/printHistory/horse/");
         int a = 0;
         int num = 0;
-        List<FileInfo> files = new List<FileInfo>();
-        List<FileInfo> yourThings;
+        List<FileInfo> fileList = new List<FileInfo>();
+        List<FileInfo> files;
 
         // Counts files past the eighth. With 11 PDFs, num is 8, 9 and 10 above the threshold, so a
         // = 3.
-        foreach (FileInfo file in sourcee.GetFiles("*.pdf"))
+        foreach (FileInfo file in dir.GetFiles("*.pdf"))
         {
-            files.Add(file);
+            fileList.Add(file);
             if (num > 7)
                 a++;
             num++;
@@ -60,25 +60,25 @@ public class print2 : MonoBehaviour
             // Deletes the first a files in the order GetFiles returned them, leaving eight.
             for (int i = 0; i < a; i++)
             {
-                files[i].Delete();
+                fileList[i].Delete();
             }
         }
 
-        yourThings = new List<FileInfo>(8);
+        files = new List<FileInfo>(8);
         // Listed again because the deletions above changed the folder.
-        foreach (FileInfo file in sourcee.GetFiles("*.pdf"))
+        foreach (FileInfo file in dir.GetFiles("*.pdf"))
         {
-            yourThings.Add(file);
+            files.Add(file);
         }
 
         a = 0;
-        for (int i = yourThings.Count - 1; i >= 0; i--)
+        for (int i = files.Count - 1; i >= 0; i--)
         {
             UnityEngine.Debug.Log(i);
-            reprintObj[a].dataPath = yourThings[i].DirectoryName + "/" +yourThings[i].Name;
+            reprintObj[a].dataPath = files[i].DirectoryName + "/" +files[i].Name;
             // A reprint renames the file to contain "rep", so a ticket can be reprinted only once
             // from this list. Names with "del" are blocked the same way.
-            if (yourThings[i].Name.Contains("rep") || yourThings[i].Name.Contains("del"))
+            if (files[i].Name.Contains("rep") || files[i].Name.Contains("del"))
             {
                 reprintObj[a].button.interactable = false;
             }
@@ -88,7 +88,7 @@ public class print2 : MonoBehaviour
             // Reverses the GenerateFile name encoding for display. "1234(3_05(50(.pdf" loses
             // ".pdf", "_" becomes ":", and each "(" becomes a run of spaces, leaving ticket, time
             // and points.
-            string val = yourThings[i].Name.Substring(0,yourThings[i].Name.Length-4).Replace("_",":").Replace("(","           ");
+            string val = files[i].Name.Substring(0,files[i].Name.Length-4).Replace("_",":").Replace("(","           ");
             
             reprintObj[a].textName.text =  val;
             a++;
@@ -206,15 +206,15 @@ public class print2 : MonoBehaviour
             code128.TextAlignment = Element.ALIGN_LEFT;
             // Encodes the same ticket number as the text line and the file name. Extended allows
             // characters outside the basic Code 128 set.
-            code128.Code = wheelrotation.ticketNumprint.ToString();
+            code128.Code = wheelrotation.ticketNumprint;
             code128.StartStopText = false;
             code128.CodeType = Barcode.CODE128;
             code128.Extended = true;
 
-            iTextSharp.text.Image img2 = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.BLACK, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Image img = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.BLACK, iTextSharp.text.BaseColor.BLACK);
             
             para = new iTextSharp.text.Paragraph();
-            para.Add(new Chunk(img2, 0, 0));
+            para.Add(new Chunk(img, 0, 0));
             para.Alignment = Element.ALIGN_LEFT;
             doc.Add(para);
 

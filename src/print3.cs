@@ -34,25 +34,25 @@ public class print3 : MonoBehaviour
     {
         DirectoryInfo dir = new DirectoryInfo(Application.dataPath + "/printHistory/footBall/");
         int number = 0;
-        int FileName = 0;
-        List<FileInfo> files1 = new List<FileInfo>();
+        int fileCount = 0;
+        List<FileInfo> fileList = new List<FileInfo>();
         // Counts the files beyond the tenth; number ends as count minus 10. That many files are
         // deleted in the order GetFiles returned them, which leaves ten.
         foreach (var file in dir.GetFiles("*.pdf"))
         {
-            files1.Add(file);
-            if (FileName > 9)
+            fileList.Add(file);
+            if (fileCount > 9)
             {
                 number++;
 
             }
-            FileName++;
+            fileCount++;
         }
         if (number > 0)
         {
             for (int i = 0; i < number; i++)
             {
-                files1[i].Delete();
+                fileList[i].Delete();
             }
         }
         
@@ -128,9 +128,9 @@ public class print3 : MonoBehaviour
             wheelrotation.deleteButton.interactable = false;
             // The shell "Print" verb hands the PDF to the print command of the default PDF
             // handler.
-            Process print1 = new Process();
+            Process print = new Process();
 
-            print1.StartInfo = new ProcessStartInfo()
+            print.StartInfo = new ProcessStartInfo()
             {
                 CreateNoWindow = true,
                 WindowStyle = ProcessWindowStyle.Normal,
@@ -139,19 +139,19 @@ public class print3 : MonoBehaviour
                 Verb = "Print",
             };
 
-            print1.EnableRaisingEvents = true;
+            print.EnableRaisingEvents = true;
             // Renaming on exit gives the file the "reprinted" suffix that reprint() uses to
             // disable it. The handler runs on a worker thread when the process exits, so it
             // renames the path taken here, as printing started, and is attached before Start so
             // a quick exit is not missed.
             string reprintPath = CurrentDataPath;
-            print1.Exited += (sender, e) =>
+            print.Exited += (sender, e) =>
             {
                 string PDFPath = reprintPath.Substring(0, reprintPath.Length - 4);
                 File.Move(reprintPath, PDFPath + "     reprinted.pdf");
-                print1.Dispose();
+                print.Dispose();
             };
-            print1.Start();
+            print.Start();
             
 
         }
@@ -165,10 +165,9 @@ public class print3 : MonoBehaviour
     /// Colons in the draw time are not allowed in Windows file names, so they become "_". The "("
     /// characters separate ticket number, draw time and stake for reprint().
     /// </summary>
-    public void GenerateFile(string dr, DateTime wrr)
+    public void GenerateFile(string drawTime, DateTime drawDate)
     {
-        string afterpath = dr;
-        afterpath = dr.Replace(":", "_");
+        string afterpath = drawTime.Replace(":", "_");
         path = Application.dataPath + "/printHistory/footBall/" + wheelrotation.ticketNumprint + "(" + afterpath + "(" + wheelrotation.betMoneyTarget.ToString() + "(" + ".pdf";
         using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
         {
@@ -185,9 +184,9 @@ public class print3 : MonoBehaviour
 
             p.Alignment = Element.ALIGN_LEFT;
 
-            // dr must be parseable by DateTime.Parse, otherwise this throws while the file is
+            // drawTime must be parseable by DateTime.Parse, otherwise this throws while the file is
             // still open. The "hh" format is a 12-hour clock with no AM/PM marker.
-            b = new Paragraph(string.Format("   Draw Time :"  + DateTime.Parse(dr).ToString("hh:mm")+" Date: " + wrr.ToShortDateString(), new object[0]), arialFont);
+            b = new Paragraph(string.Format("   Draw Time :"  + DateTime.Parse(drawTime).ToString("hh:mm")+" Date: " + drawDate.ToShortDateString(), new object[0]), arialFont);
             b.Alignment = Element.ALIGN_LEFT;
             doc.Add(b);
             
@@ -196,7 +195,7 @@ public class print3 : MonoBehaviour
             b = new Paragraph(string.Format("   Ticket Number  : 15F" + wheelrotation.ticketNumprint, new object[0]), arialFont);
             b.Alignment = Element.ALIGN_LEFT;
             doc.Add(b);
-            b = new Paragraph(string.Format("   DOP    :   " + System.DateTime.Now.ToString("h:mm")+" " + wrr.ToShortDateString(), new object[0]), arialFont);
+            b = new Paragraph(string.Format("   DOP    :   " + System.DateTime.Now.ToString("h:mm")+" " + drawDate.ToShortDateString(), new object[0]), arialFont);
             b.Alignment = Element.ALIGN_LEFT;
             doc.Add(b);
 
@@ -215,27 +214,22 @@ public class print3 : MonoBehaviour
 
 
 
-            int trackingNum = 0;
-
-            List<buttonHoldATwo3> numbersSelected = new List<buttonHoldATwo3>();
-
             // Three columns to match the three Num/Qty header pairs.
             PdfPTable pdfTable = new PdfPTable(3);
             pdfTable.DefaultCell.Border = 0;
             pdfTable.WidthPercentage = 65;
 
 
-            Font arialFont1 = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
+            Font cellFont = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
             foreach (var x in wheelrotation.all)
             {
-                trackingNum++;
                 // Only entries with a positive stake are printed.
                 if (x.Money > 0)
                 {
 
                     columns = x.name + threeGap + x.Money.ToString();
                     
-                    pdfTable.AddCell(new PdfPCell(new Phrase(columns, arialFont1)));
+                    pdfTable.AddCell(new PdfPCell(new Phrase(columns, cellFont)));
                 }
             }
             // PdfPTable drops a row that is not complete. The two blank cells finish a last row of
@@ -244,19 +238,18 @@ public class print3 : MonoBehaviour
             for (int i = 0; i < 2; i++)
             {
                 
-                pdfTable.AddCell(new PdfPCell(new Phrase(" ", arialFont1)));
+                pdfTable.AddCell(new PdfPCell(new Phrase(" ", cellFont)));
                 
             }
 
             Paragraph paragraph = new Paragraph();
             paragraph.IndentationLeft = 7f;
-            pdfTable.HorizontalAlignment = 0;
+            pdfTable.HorizontalAlignment = Element.ALIGN_LEFT;
             paragraph.Add(pdfTable);
 
             paragraph.Alignment = Element.ALIGN_LEFT;
 
             doc.Add(paragraph);
-            Font arialFontt = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.BLACK);
             b = new Paragraph(string.Format("   -----------------------------------------------------------", new object[0]), arialFont);
             b.Alignment = Element.ALIGN_LEFT;
             doc.Add(b);
@@ -278,7 +271,7 @@ public class print3 : MonoBehaviour
 
             //customize your barcode
             code128.TextAlignment = Element.ALIGN_LEFT;
-            code128.Code = "15F" + wheelrotation.ticketNumprint.ToString();
+            code128.Code = "15F" + wheelrotation.ticketNumprint;
             code128.StartStopText = false;
             code128.CodeType = Barcode128.CODE128;
             // Extended mode lets the code carry full ASCII.

@@ -214,10 +214,9 @@ public class printThousand : MonoBehaviour
     public void GenerateFile(string tickNum, string time, System.DateTime datevalue)
     {
 
-        string dateTime = time;
         // Colons are not allowed in Windows file names. reprint turns the underscores back into
         // colons for display.
-        dateTime = time.Replace(":", "_");
+        string dateTime = time.Replace(":", "_");
 
         // The file name is tickNum(time(amount(.pdf, and the amount matches the Points line:
         // hockey uses betMoney * 10 unless motor is active, the default game uses betMoney * 2.
