@@ -36,7 +36,7 @@ public class apiMain : MonoBehaviour
     int localRoundCount;
     private int ticketNumLength;
     public string ticketNumPrintstr, timeTotal;
-    private string datevalue3, datetimeThree, ticketNumStr, currentdrawid,imei;
+    private string datevalue3, nextDrawTime, ticketNumStr, currentdrawid,imei;
     private DateTime datevalue2;
     public UnityEngine.UI.Button[] hideButtons;
     public thousandmainLogic TmainLogic;
@@ -47,7 +47,7 @@ public class apiMain : MonoBehaviour
     string infoToSend, qtytosend, onetosend;
     public TextMeshProUGUI[] resultsText, resultText, resultTimeText;
     public DateTime datevalue1, hockeyCheck;
-    DateTime datevalueSix;
+    DateTime nextDraw;
     public GameObject ticketInfoText;
     public bool youWin;
     public allval allVal;
@@ -231,8 +231,8 @@ public class apiMain : MonoBehaviour
                     Debug.Log("ASDAD");
                     if (scanNum.text[2].ToString() == "T" || scanNum.text[2].ToString() == "t")
                     {
-                        string titossTicket = scanNum.text.Substring(3);
-                        scanApiFunc(titossTicket);
+                        string ticket = scanNum.text.Substring(3);
+                        scanApiFunc(ticket);
                     }
                 }
             }
@@ -243,8 +243,8 @@ public class apiMain : MonoBehaviour
                 {
                     if (scanNum.text[2].ToString() == "H" || scanNum.text[2].ToString() == "h")
                     {
-                        string titossTicket = scanNum.text.Substring(3);
-                        scanApiFunc(titossTicket);
+                        string ticket = scanNum.text.Substring(3);
+                        scanApiFunc(ticket);
                     }
                 }
             }
@@ -261,9 +261,9 @@ public class apiMain : MonoBehaviour
             {
                 if (scanNum.text[2].ToString() == "T" || scanNum.text[2].ToString() == "t")
                 {
-                    string titossTicket = scanNum.text.Substring(3);
-                    Debug.Log(titossTicket);
-                    scanApiFunc(titossTicket);
+                    string ticket = scanNum.text.Substring(3);
+                    Debug.Log(ticket);
+                    scanApiFunc(ticket);
 
                 }
             }
@@ -274,9 +274,9 @@ public class apiMain : MonoBehaviour
             {
                 if (scanNum.text[2].ToString() == "H" || scanNum.text[2].ToString() == "h")
                 {
-                    string titossTicket = scanNum.text.Substring(3);
-                    Debug.Log(titossTicket);
-                    scanApiFunc(titossTicket);
+                    string ticket = scanNum.text.Substring(3);
+                    Debug.Log(ticket);
+                    scanApiFunc(ticket);
                     Debug.Log(ticketNumLength);
                 }
             }
@@ -305,15 +305,11 @@ public class apiMain : MonoBehaviour
                 infoToSend = ""; qtytosend = ""; onetosend = "";
                 if (TmainLogic.sceneNum == 3)
                 {
-                    string bet = "", bet1 = "";
-
                     if (!TmainLogic.motor.activeInHierarchy)
                     {
 
                         foreach (KeyValuePair<string, int> kvp in TmainLogic.betvalue)
                         {
-                            bet += kvp.Key + ",";
-                            bet1 += kvp.Value + ",";
                             if (kvp.Key.Contains("*"))
                             {
                                 string replacedBet = kvp.Key.Replace("*", string.Empty);
@@ -353,8 +349,6 @@ public class apiMain : MonoBehaviour
                     {
                         foreach (KeyValuePair<string, int> kvp in TmainLogic.betvalue)
                         {
-                            bet += kvp.Key + ",";
-                            bet1 += kvp.Value + ",";
                             if (kvp.Key.Contains("*"))
                             {
                                 string replacedBet = kvp.Key.Replace("*", string.Empty);
@@ -393,11 +387,9 @@ public class apiMain : MonoBehaviour
                 }
                 else if (TmainLogic.sceneNum == 2)
                 {
-                    string bet = "", bet1 = "", enterbet = "";
+                    string enterbet = "";
                     foreach (KeyValuePair<string, int> kvp in TmainLogic.betvalue)
                     {
-                        bet += kvp.Key + ",";
-                        bet1 += kvp.Value + ",";
                         int num = TmainLogic.alphaNames.IndexOf(kvp.Key[0].ToString());
                         if (num < 10)
                         {
@@ -863,12 +855,12 @@ public class apiMain : MonoBehaviour
         mainMoneyText.text = TmainLogic.mainMoney.ToString("f0");
         printDate = DateTime.Parse(lastFive.api_result[0].rcdt);
         currentdrawid = lastFive.api_result[0].DrawID;
-        DateTime datev1 = DateTime.Now;
+        DateTime now = DateTime.Now;
         datevalue1 = DateTime.Parse(lastFive.api_result[0].drawtimeFULL).AddMinutes(15);
         winType = lastFive.api_result[0].WINTYPE;
-        datetimeThree = datevalue1.ToString("h:mm");
-        datevalueSix = datevalue1;
-        nextDrawText.text = datetimeThree;
+        nextDrawTime = datevalue1.ToString("h:mm");
+        nextDraw = datevalue1;
+        nextDrawText.text = nextDrawTime;
         if (TmainLogic.sceneNum == 1)
         {
             results.Clear();
@@ -974,9 +966,9 @@ public class apiMain : MonoBehaviour
 
 
         }
-        timer = (datevalue1 - datev1).TotalSeconds;
-        TimeSpan ts1 = TimeSpan.Parse("21:45");
-        if (TimeSpan.Parse(datevalue1.ToString("HH:mm")) > ts1)
+        timer = (datevalue1 - now).TotalSeconds;
+        TimeSpan lastDraw = TimeSpan.Parse("21:45");
+        if (TimeSpan.Parse(datevalue1.ToString("HH:mm")) > lastDraw)
         {
             timer = 300;
             timeBool = true;
@@ -1054,21 +1046,21 @@ public class apiMain : MonoBehaviour
     IEnumerator sendInfoAPI(string ticketNumber)
     {
         
-        string datetimeone = "";
+        string drawTime = "";
         if (!(advancebet.selectedTimes.Count == 0))
         {
-            datetimeone = DateTime.Parse(advancebet.selectedTimes[advanceDate]).ToString("HH:mm");
+            drawTime = DateTime.Parse(advancebet.selectedTimes[advanceDate]).ToString("HH:mm");
             advanceDate++;
         }
         else
         {
-            Debug.Log(datevalueSix);
-            datetimeone = datevalueSix.ToString("HH:mm");
+            Debug.Log(nextDraw);
+            drawTime = nextDraw.ToString("HH:mm");
         }
         resultInfo resultInf = new resultInfo();
         Debug.Log(infoToSend);
         Debug.Log("????????????????????");
-        Debug.Log(datetimeone);
+        Debug.Log(drawTime);
         Debug.Log(int.Parse(currentdrawid) + 1);
         Debug.Log(loginID.logedId);
         Debug.Log(ticketNumber);
@@ -1082,7 +1074,7 @@ public class apiMain : MonoBehaviour
         Debug.Log(imei);
         WWWForm form = new WWWForm();
         
-        form.AddField("drawtime", datetimeone);
+        form.AddField("drawtime", drawTime);
         form.AddField("drawid", int.Parse(currentdrawid) + 1);
         form.AddField("retailerid", loginID.logedId);
         form.AddField("ticketnumber", ticketNumber);
@@ -1143,7 +1135,7 @@ public class apiMain : MonoBehaviour
                     }
                     advBetDelete += ticketNumber + ",";
 
-                    TmainLogic.printObj.GenerateFile(ticketNumber, datetimeone, printDate);
+                    TmainLogic.printObj.GenerateFile(ticketNumber, drawTime, printDate);
 
                     oneTime = false;
                     ticketNumPrint.text = ticketNumber;
@@ -1256,24 +1248,24 @@ public class apiMain : MonoBehaviour
                         textIm.sprite = winImtext;
                         winImage.sprite = null;
 
-                        int id = 0;
+                        int winPoints = 0;
                         string name = "";
                         int extraChange = 0;
                         for (int a = 0; a < scanObject.Get_TICKETDETAILS_Result.Length; a++)
                         {
                             Debug.Log(scanObject.Get_TICKETDETAILS_Result[a].number);
                             Debug.Log(scanObject.Get_TICKETDETAILS_Result[a].number.Substring(0, 1));
-                            string setn = TmainLogic.alphaNames[int.Parse(scanObject.Get_TICKETDETAILS_Result[a].number.Substring(1, 3))];
+                            string setName = TmainLogic.alphaNames[int.Parse(scanObject.Get_TICKETDETAILS_Result[a].number.Substring(1, 3))];
                             string num = scanObject.Get_TICKETDETAILS_Result[a].number.Substring(4);
-                            name += setn + num + " ";
-                            id += scanObject.Get_TICKETDETAILS_Result[a].winningpoints;
+                            name += setName + num + " ";
+                            winPoints += scanObject.Get_TICKETDETAILS_Result[a].winningpoints;
                             extraChange += 50;
                         }
 
                         winText.text = (name);
                         textIm.sprite = winImtext;
                         youWin = true;
-                        scanText.text = "Win Points : " + id.ToString();
+                        scanText.text = "Win Points : " + winPoints.ToString();
 
                     textrect.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, extraChange);
 
@@ -1397,10 +1389,8 @@ public class apiMain : MonoBehaviour
             }
 
             results.Sort();
-            int num = 0;
             foreach (string str in results)
             {
-                num++;
                 char first = (str[1]);
                 char second = (str[2]);
                 string indexString = first.ToString() + second.ToString();
@@ -1589,7 +1579,6 @@ public class apiMain : MonoBehaviour
         {
             resultObject = JsonUtility.FromJson<resultsApi>(json);
             dateClear.text = ("20" + year.options[year.value].text + " - " + month.options[month.value].text + " - " + day.options[day.value].text);
-            List<string> timesList = new List<string>();
             foreach (Transform child in indiParent.transform)
             {
                 GameObject.Destroy(child.gameObject);
@@ -1619,21 +1608,21 @@ public class apiMain : MonoBehaviour
 
             textIm.sprite = winImtext;
             winImage.sprite = winrefHoc;
-            int id = 0;
+            int winPoints = 0;
             string name = "";
             int extraChange = 0;
             for (int a = 0; a < scanObject.Get_TICKETDETAILS_Result.Length; a++)
             {
                 Debug.Log(scanObject.Get_TICKETDETAILS_Result[a].number);
                 name += scanObject.Get_TICKETDETAILS_Result[a].ntype + " "+ scanObject.Get_TICKETDETAILS_Result[a].number + ", ";
-                id += scanObject.Get_TICKETDETAILS_Result[a].winningpoints;
+                winPoints += scanObject.Get_TICKETDETAILS_Result[a].winningpoints;
                 extraChange += 50;
             }
             Debug.Log(name);
             winText.text = (name);
             textIm.sprite = winImtext;
             youWin = true;
-            scanText.text = "Win Points : " + id.ToString() + "  " + scanObject.Get_TICKETDETAILS_Result[0].WINTYPE;
+            scanText.text = "Win Points : " + winPoints.ToString() + "  " + scanObject.Get_TICKETDETAILS_Result[0].WINTYPE;
 
                                 textrect.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, extraChange);
 
@@ -1759,7 +1748,7 @@ public class apiMain : MonoBehaviour
             else
             {
 
-                Texture2D tex = ((DownloadHandlerTexture)request.downloadHandler).texture as Texture2D;
+                Texture2D tex = ((DownloadHandlerTexture)request.downloadHandler).texture;
                 Sprite sprite = Sprite.Create(tex, new Rect(0.0f, 0.0f, tex.width, tex.height), new Vector2(0.5f, 0.5f), 100.0f);
                 getIm.sprite = sprite;
                 getIm.gameObject.SetActive(true);
