@@ -31,11 +31,10 @@ public class buttonHoldTripleFun : MonoBehaviour
 
     public void inputMoney()
     {
-        int temp = 0;
+        int typed = 0;
         buttonHoldTripleFun thisIn=GetComponent<buttonHoldTripleFun>();
-        // On a failed parse, TryParse sets temp to 0, so denTemp passes 0 to multipleSelect.
-        parseDone = int.TryParse(inputField.text, out temp);
-        int denTemp = temp;
+        // On a failed parse, TryParse sets typed to 0, so 0 goes to multipleSelect.
+        parseDone = int.TryParse(inputField.text, out typed);
        
         if (parseDone)
         {
@@ -49,11 +48,11 @@ public class buttonHoldTripleFun : MonoBehaviour
                     {
                         if(inputFieldArray[i].gameObject.activeInHierarchy)
                         {
-                            inputFieldArray[i].inputField.text = denTemp.ToString();
-                            inputFieldArray[i].middleMoney =denTemp;
-                            inputFieldArray[i].Money = denTemp;
-                            inputFieldArray[i].thisVal = denTemp;
-                            funtarget.multipleSelect(inputFieldArray[i], denTemp);
+                            inputFieldArray[i].inputField.text = typed.ToString();
+                            inputFieldArray[i].middleMoney =typed;
+                            inputFieldArray[i].Money = typed;
+                            inputFieldArray[i].thisVal = typed;
+                            funtarget.multipleSelect(inputFieldArray[i], typed);
                             
                         }
                     }
@@ -81,7 +80,7 @@ public class buttonHoldTripleFun : MonoBehaviour
                             inputFieldArray[i].middleMoney = 0;
                             inputFieldArray[i].Money = 0;
                             inputFieldArray[i].thisVal = 0;
-                            funtarget.multipleSelect(inputFieldArray[i], denTemp);
+                            funtarget.multipleSelect(inputFieldArray[i], typed);
 
                         }
 
@@ -161,8 +160,7 @@ public class buttonHoldTripleFun : MonoBehaviour
         {
             if (int.TryParse(inputField.text, out int typed) && funtarget.mainMoney >= typed)
             {
-                int tempVal = typed;
-                middleMoney = tempVal;
+                middleMoney = typed;
                 if (middleMoney > 999)
                 {
                     middleMoney = thisVal;
@@ -173,8 +171,8 @@ public class buttonHoldTripleFun : MonoBehaviour
                 {
 
 
-                    Money = tempVal;
-                    thisVal = tempVal;
+                    Money = typed;
+                    thisVal = typed;
                     inputField.text = thisVal.ToString();
                 }
 

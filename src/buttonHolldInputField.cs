@@ -29,16 +29,14 @@ public class buttonHolldInputField : MonoBehaviour
     /// </summary>
     public void inputMoney()
     {
-        int MiddleMoney = 0;
+        int difference = 0;
 
-        int thisval = 0;
-        parseDone = int.TryParse(inputField.text, out thisval);
+        int typed = 0;
+        parseDone = int.TryParse(inputField.text, out typed);
 
-        buttonHoldATwo3 button;
-        button = this.GetComponent<buttonHoldATwo3>();
-        if (Money > thisval)
+        if (Money > typed)
         {
-            MiddleMoney = Money - thisval;
+            difference = Money - typed;
 
             
 
@@ -46,7 +44,7 @@ public class buttonHolldInputField : MonoBehaviour
             // clears the field.
             if (parseDone)
             {
-                funtarget.betMoneyTarget -= MiddleMoney*10;
+                funtarget.betMoneyTarget -= difference*10;
 
                 // With advance draw times selected, the bet display is count times the per-draw
                 // total. For example, 3 times 40 shows 120.
@@ -58,9 +56,9 @@ public class buttonHolldInputField : MonoBehaviour
                 {
                     funtarget.betText.text = funtarget.betMoneyTarget.ToString();
                 }
-                Money = thisval;
-                middleMoney = thisval;
-                this.thisVal = thisval;
+                Money = typed;
+                middleMoney = typed;
+                this.thisVal = typed;
 
             }
             else
@@ -83,13 +81,13 @@ public class buttonHolldInputField : MonoBehaviour
         }
         else
         {
-            MiddleMoney = thisval - Money;
+            difference = typed - Money;
 
            
 
             if (parseDone)
             {
-                funtarget.betMoneyTarget += MiddleMoney*10;
+                funtarget.betMoneyTarget += difference*10;
                 if (funtarget.advBet.selectedTimes.Count > 0)
                 {
                     funtarget.betText.text = (funtarget.advBet.selectedTimes.Count * funtarget.betMoneyTarget).ToString();
@@ -98,9 +96,9 @@ public class buttonHolldInputField : MonoBehaviour
                 {
                     funtarget.betText.text = funtarget.betMoneyTarget.ToString();
                 }
-                Money = thisval;
-                middleMoney = thisval;
-                this.thisVal = thisval;
+                Money = typed;
+                middleMoney = typed;
+                this.thisVal = typed;
             }
             else
             {
@@ -120,8 +118,6 @@ public class buttonHolldInputField : MonoBehaviour
                 Debug.Log(Money);
             }
         }
-
-        MiddleMoney = thisval;
     }
 
     public void onselect()
@@ -139,21 +135,21 @@ public class buttonHolldInputField : MonoBehaviour
     public void assignMoneyFunc()
     {
         // Empty or non-numeric text assigns nothing.
-        parseDone = int.TryParse(inputField.text, out int MiddleMoney);
+        parseDone = int.TryParse(inputField.text, out int typed);
 
-        if (parseDone && Money > MiddleMoney)
+        if (parseDone && Money > typed)
         {
-            middleMoney -= MiddleMoney;
+            middleMoney -= typed;
             if (middleMoney > 198)
             {
                 middleMoney = thisVal;
             }
             else
             {
-                Money -= MiddleMoney;
+                Money -= typed;
 
-                funtarget.betMoneyTarget += MiddleMoney;
-                thisVal = MiddleMoney;
+                funtarget.betMoneyTarget += typed;
+                thisVal = typed;
                 inputField.text = thisVal.ToString();
             }
         }
