@@ -400,9 +400,7 @@ public class motorMode : MonoBehaviour
                             string key = newKey;
                             if (api.TmainLogic.betvalue.ContainsKey(key))
                             {
-                                int to = 0;
-                                to = api.TmainLogic.betvalue[key] + money;
-                                api.TmainLogic.betvalue[key] = to;
+                                api.TmainLogic.betvalue[key] += money;
                                 api.TmainLogic.betMoney += money;
                             }
                             else
@@ -426,8 +424,7 @@ public class motorMode : MonoBehaviour
 
                             if (api.TmainLogic.betvalue.ContainsKey(key))
                             {
-                                int to = api.TmainLogic.betvalue[key] + money;
-                                api.TmainLogic.betvalue[key] = to;
+                                api.TmainLogic.betvalue[key] += money;
                                 api.TmainLogic.betMoney += money;
                             }
                             else
@@ -450,8 +447,7 @@ public class motorMode : MonoBehaviour
                             Debug.Log(key);
                             if (api.TmainLogic.betvalue.ContainsKey(key))
                             {
-                                int to = api.TmainLogic.betvalue[key] + money;
-                                api.TmainLogic.betvalue[key] = to;
+                                api.TmainLogic.betvalue[key] += money;
                                 api.TmainLogic.betMoney += money;
                             }
                             else
@@ -476,8 +472,7 @@ public class motorMode : MonoBehaviour
                             Debug.Log(key);
                             if (api.TmainLogic.betvalue.ContainsKey(key))
                             {
-                                int to = api.TmainLogic.betvalue[key] + money;
-                                api.TmainLogic.betvalue[key] = to;
+                                api.TmainLogic.betvalue[key] += money;
                                 api.TmainLogic.betMoney += money;
                             }
                             else
@@ -501,8 +496,7 @@ public class motorMode : MonoBehaviour
                             Debug.Log(key);
                             if (api.TmainLogic.betvalue.ContainsKey(key))
                             {
-                                int to = api.TmainLogic.betvalue[key] + money;
-                                api.TmainLogic.betvalue[key] = to;
+                                api.TmainLogic.betvalue[key] += money;
                                 api.TmainLogic.betMoney += money;
                             }
                             else
@@ -545,9 +539,7 @@ public class motorMode : MonoBehaviour
                     // it still creates a second tile.
                     if (api.TmainLogic.betvalue.ContainsKey(NewNum.text))
                     {
-                        int to = 0;
-                        to = api.TmainLogic.betvalue[NewNum.text] + money;
-                        api.TmainLogic.betvalue[NewNum.text] = to;
+                        api.TmainLogic.betvalue[NewNum.text] += money;
                         api.TmainLogic.betMoney += money;
                     }
                     else
@@ -572,9 +564,7 @@ public class motorMode : MonoBehaviour
 
                     if (api.TmainLogic.betvalue.ContainsKey(keyCandidate))
                     {
-                        int to = 0;
-                        to = api.TmainLogic.betvalue[keyCandidate] + money;
-                        api.TmainLogic.betvalue[keyCandidate] = to;
+                        api.TmainLogic.betvalue[keyCandidate] += money;
                         api.TmainLogic.betMoney += money;
                     }
                     else
@@ -597,9 +587,7 @@ public class motorMode : MonoBehaviour
                     Debug.Log(key);
                     if (api.TmainLogic.betvalue.ContainsKey(key))
                     {
-                        int to = 0;
-                        to = api.TmainLogic.betvalue[key] + money;
-                        api.TmainLogic.betvalue[key] = to;
+                        api.TmainLogic.betvalue[key] += money;
                         api.TmainLogic.betMoney += money;
                     }
                     else
@@ -623,9 +611,7 @@ public class motorMode : MonoBehaviour
                     Debug.Log(key);
                     if (api.TmainLogic.betvalue.ContainsKey(key))
                     {
-                        int to = 0;
-                        to = api.TmainLogic.betvalue[key] + money;
-                        api.TmainLogic.betvalue[key] = to;
+                        api.TmainLogic.betvalue[key] += money;
                         api.TmainLogic.betMoney += money;
                     }
                     else
@@ -649,9 +635,7 @@ public class motorMode : MonoBehaviour
                     Debug.Log(key);
                     if (api.TmainLogic.betvalue.ContainsKey(key))
                     {
-                        int to = 0;
-                        to = api.TmainLogic.betvalue[key] + money;
-                        api.TmainLogic.betvalue[key] = to;
+                        api.TmainLogic.betvalue[key] += money;
                         api.TmainLogic.betMoney += money;
                     }
                     else
