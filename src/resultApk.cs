@@ -289,7 +289,7 @@ public class resultApk : MonoBehaviour
 
     IEnumerator resultsFunc()
     {
-        resultsApi drawtime = new resultsApi();
+        resultsApi resultObject = new resultsApi();
         // The date is "20" plus the year text, then the month and day texts joined by "-", so year
         // options must hold two digits.
         using UnityWebRequest www = UnityWebRequest.Get(urlOne + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" +"20"+year.options[year.value].text+"-"+ month.options[month.value].text + "-" + day.options[day.value].text);
@@ -300,8 +300,8 @@ public class resultApk : MonoBehaviour
 
         // The endpoint returns a bare JSON array, which JsonUtility cannot parse at the top level.
         // It is wrapped in an object with an api_result field.
-        string api_result = "{\"api_result\":" + www.downloadHandler.text + "}";
-        Debug.Log(api_result);
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
+        Debug.Log(json);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -310,19 +310,17 @@ public class resultApk : MonoBehaviour
             yield break;
         }
 
-        drawtime = JsonUtility.FromJson<resultsApi>(api_result);
-        string api_resultTry = "";
-        List<string> val = new List<string>();
+        resultObject = JsonUtility.FromJson<resultsApi>(json);
+        string finalResult = "";
         results.Clear();
         resultsData.Clear();
-        for (int i = 0; i < drawtime.api_result.Length; i++)
+        for (int i = 0; i < resultObject.api_result.Length; i++)
         {
             for (int j = (i); j < i + 1; j++)
             {
-                api_resultTry += drawtime.api_result[j].result;
+                finalResult += resultObject.api_result[j].result;
             }
-            val.Add(drawtime.api_result[i].drawtime);
-            api_resultTry = "";
+            finalResult = "";
         }
 
         // Splits draws into two columns by alternating index. With 5 draws, result0 gets 0, 2 and
@@ -331,14 +329,14 @@ public class resultApk : MonoBehaviour
         for (int j = 0; j < 2; j++)
         {
             Debug.Log(j);
-            for (int i = j; i < drawtime.api_result.Length; i = i + 2)
+            for (int i = j; i < resultObject.api_result.Length; i = i + 2)
             {
-                api_resultTry = api_resultTry + "(  " + drawtime.api_result[i].drawtime;
-                api_resultTry += drawtime.api_result[i].result;
+                finalResult = finalResult + "(  " + resultObject.api_result[i].drawtime;
+                finalResult += resultObject.api_result[i].result;
             }
             // Dictionary.Add throws on a repeated key, so resultsData is cleared above.
-            resultsData.Add("result"+j.ToString(), api_resultTry);
-            api_resultTry = "";
+            resultsData.Add("result"+j.ToString(), finalResult);
+            finalResult = "";
         }
         indiresultPress();
     }
@@ -357,7 +355,7 @@ public class resultApk : MonoBehaviour
 
         results.Clear();
         int x = 0;
-        indiResultsSep val = null;
+        indiResultsSep row = null;
         splitarray = null;
         for (int i = 0; i < 2; i++)
         {
@@ -370,11 +368,11 @@ public class resultApk : MonoBehaviour
                 string[] splitArrayTwo = splitarray[j].Split(char.Parse(","), System.StringSplitOptions.None);
                 if (i == 0)
                 {
-                    val = Instantiate(belnorioPref, formParents[0]).GetComponent<indiResultsSep>();
+                    row = Instantiate(belnorioPref, formParents[0]).GetComponent<indiResultsSep>();
                 }
                 else
                 {
-                    val = Instantiate(belnorioPref, formParents[1]).GetComponent<indiResultsSep>();
+                    row = Instantiate(belnorioPref, formParents[1]).GetComponent<indiResultsSep>();
                 }
 
                 for (int k = 0; k < splitArrayTwo.Length; k++)
@@ -386,19 +384,19 @@ public class resultApk : MonoBehaviour
                     results.Add(splitArrayTwo[k]);
                 }
 
-                foreach (string obj in results)
+                foreach (string piece in results)
                 {
                     // The first piece starts with the two spaces of the "(  " prefix, so its
                     // second character is not a digit and it becomes the row label. Every other
                     // piece adds its last two characters to nums[1]. Each piece needs at least two
                     // characters.
-                    if (int.TryParse(obj[1].ToString(), out x))
+                    if (int.TryParse(piece[1].ToString(), out x))
                     {
-                        val.nums[1].text += obj.Substring(obj.Length - 2) + " ";
+                        row.nums[1].text += piece.Substring(piece.Length - 2) + " ";
                     }
                     else
                     {
-                        val.nums[0].text = obj;
+                        row.nums[0].text = piece;
                     }
                 }
                 results.Clear();
@@ -410,15 +408,15 @@ public class resultApk : MonoBehaviour
 
     IEnumerator otherResultsFunc()
     {
-        resultsApi drawtime = new resultsApi();
+        resultsApi resultObject = new resultsApi();
         using UnityWebRequest www = UnityWebRequest.Get(urlTwo + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlTwo + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();
 
 
-        string api_result = "{\"api_result\":" + www.downloadHandler.text + "}";
-        Debug.Log(api_result);
+        string json = "{\"api_result\":" + www.downloadHandler.text + "}";
+        Debug.Log(json);
 
         if (www.error != null)
         {
@@ -427,25 +425,24 @@ public class resultApk : MonoBehaviour
             SceneManager.LoadScene(0);
             yield break;
         }
-        drawtime = JsonUtility.FromJson<resultsApi>(api_result);
-        List<string> filterArray = new List<string>();
+        resultObject = JsonUtility.FromJson<resultsApi>(json);
         foreach (Transform child in formParents[2].transform)
         {
             Destroy(child.gameObject);
         }
 
-        for (int i = 0; i < drawtime.api_result.Length; i++)
+        for (int i = 0; i < resultObject.api_result.Length; i++)
         {
-            indiResultAtwo val = Instantiate(hockeyPref, formParents[2]).GetComponent<indiResultAtwo>();
+            indiResultAtwo row = Instantiate(hockeyPref, formParents[2]).GetComponent<indiResultAtwo>();
             // Drops the first three characters of result, so result must be at least three
             // characters long.
-            val.nums.text = drawtime.api_result[i].drawtime + "      "  + drawtime.api_result[i].result.Substring(3);
+            row.nums.text = resultObject.api_result[i].drawtime + "      "  + resultObject.api_result[i].result.Substring(3);
         }   
     }
 
     IEnumerator otherResultsFuncCard()
     {
-        resultsApi drawtime = new resultsApi();
+        resultsApi resultObject = new resultsApi();
         using UnityWebRequest www = UnityWebRequest.Get(urlFour + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlFour + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
@@ -453,11 +450,11 @@ public class resultApk : MonoBehaviour
 
         // Unlike the other games, this response is parsed without wrapping, so it must already be
         // an object with an api_result field.
-        string api_result = www.downloadHandler.text;
-        Debug.Log(api_result + "api value");
+        string json = www.downloadHandler.text;
+        Debug.Log(json + "api value");
         if (www.error == null)
         {
-            drawtime = JsonUtility.FromJson<resultsApi>(api_result);
+            resultObject = JsonUtility.FromJson<resultsApi>(json);
         }
 
         if (www.error != null)
@@ -467,26 +464,25 @@ public class resultApk : MonoBehaviour
             SceneManager.LoadScene(0);
             yield break;
         }
-        List<string> filterArray = new List<string>();
         foreach (Transform child in formParents[4].transform)
         {
             Destroy(child.gameObject);
         }
 
-        for (int i = 0; i < drawtime.api_result.Length; i++)
+        for (int i = 0; i < resultObject.api_result.Length; i++)
         {
-            indiResultAtwo val = Instantiate(cardPref, formParents[4]).GetComponent<indiResultAtwo>();
-            val.nums.text = drawtime.api_result[i].drawtime;
+            indiResultAtwo row = Instantiate(cardPref, formParents[4]).GetComponent<indiResultAtwo>();
+            row.nums.text = resultObject.api_result[i].drawtime;
             // Characters 4 and 5 of result pick the card sprite, so "07" there shows
             // cardImageRef[7]. They must parse as an index within cardImageRef.
-            val.image.sprite = cardImageRef[int.Parse(drawtime.api_result[i].result.Substring(4,2))];
+            row.image.sprite = cardImageRef[int.Parse(resultObject.api_result[i].result.Substring(4,2))];
 
         }
     }
 
   IEnumerator otherResultsFuncFootball()
     {
-        resultsApi drawtime = new resultsApi();
+        resultsApi resultObject = new resultsApi();
         using UnityWebRequest www = UnityWebRequest.Get(urlThree + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-"+ month.options[month.value].text + "-" + day.options[day.value].text);
         Debug.Log(urlThree + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=" + "20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
@@ -499,19 +495,18 @@ public class resultApk : MonoBehaviour
             SceneManager.LoadScene(0);
             yield break;
         }
-        drawtime = JsonUtility.FromJson<resultsApi>("{\"api_result\":" + www.downloadHandler.text + "}");
+        resultObject = JsonUtility.FromJson<resultsApi>("{\"api_result\":" + www.downloadHandler.text + "}");
 
-        List<string> filterArray = new List<string>();
         foreach (Transform child in formParents[3].transform)
         {
             Destroy(child.gameObject);
         }
 
-        for (int i = 0; i < drawtime.api_result.Length; i++)
+        for (int i = 0; i < resultObject.api_result.Length; i++)
         {
-            indiResultAtwo val = Instantiate(footballPref, formParents[3]).GetComponent<indiResultAtwo>();
+            indiResultAtwo row = Instantiate(footballPref, formParents[3]).GetComponent<indiResultAtwo>();
             // Shows only characters 4 and 5 of result, so result needs at least six characters.
-            val.nums.text = drawtime.api_result[i].drawtime + "        " + drawtime.api_result[i].result.Substring(4,2);
+            row.nums.text = resultObject.api_result[i].drawtime + "        " + resultObject.api_result[i].result.Substring(4,2);
         }
     }
 
