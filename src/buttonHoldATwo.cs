@@ -19,7 +19,7 @@ public class buttonHoldATwo : MonoBehaviour, IUpdateSelectedHandler, IEventSyste
 
     public Image image;
 
-    float invokeHelp;
+    float holdTime;
 
     public int lastButtonPress;
 
@@ -56,14 +56,14 @@ public class buttonHoldATwo : MonoBehaviour, IUpdateSelectedHandler, IEventSyste
                 }
 
                 // Resets every 0.2 seconds while held.
-                invokeHelp += Time.deltaTime;
-                if (invokeHelp > 0.2)
+                holdTime += Time.deltaTime;
+                if (holdTime > 0.2)
                 {
                     if (kickStart.mainMoney > 0 && Atwo.touchDisable.activeInHierarchy == false)
                     {
                         Debug.Log(kickStart.coinCancel);
                     }
-                    invokeHelp = 0;
+                    holdTime = 0;
                 }
 
 
@@ -92,7 +92,7 @@ public class buttonHoldATwo : MonoBehaviour, IUpdateSelectedHandler, IEventSyste
 
         }
         kickStart.coinCancel = 0;
-        invokeHelp = 0;
+        holdTime = 0;
     }
 
     public void refundOpti()

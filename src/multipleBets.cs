@@ -41,9 +41,8 @@ public class multipleBets : MonoBehaviour
                 total = total - money;
             }
 
-            int j = Name;
             // A row is the ten cells from Name to Name + 9.
-            for (int i = j; i < j + 10; i++)
+            for (int i = Name; i < Name + 10; i++)
             {
 
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
@@ -67,8 +66,7 @@ public class multipleBets : MonoBehaviour
 
             // Empty or non-numeric text removes what this header applied, and money is then reset
             // to 0.
-            int j = Name;
-            for (int i = j; i < j + 10; i++)
+            for (int i = Name; i < Name + 10; i++)
             {
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {
@@ -106,10 +104,9 @@ public class multipleBets : MonoBehaviour
             {
                 total = total - money;
             }
-            int j = Name;
             thousandml.thousandOpti = true;
             // A column is Name, Name + 10, and so on up to 99, so Name should be 0 to 9.
-            for (int i = j; i < 100; i = i + 10)
+            for (int i = Name; i < 100; i = i + 10)
             {
 
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
@@ -128,8 +125,7 @@ public class multipleBets : MonoBehaviour
         else
         {
 
-            int j = Name;
-            for (int i = j; i < 100; i = i + 10)
+            for (int i = Name; i < 100; i = i + 10)
             {
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {

@@ -16,10 +16,10 @@ public class multipleSelection : MonoBehaviour
     public keyBoardCtrls ky;
     public void horiZontalRows()
     {
-        bool Focus = false;
+        bool focusCheck = false;
         if(tmpIn.isFocused)
         {
-            Focus = true;
+            focusCheck = true;
         }
         
 
@@ -46,15 +46,14 @@ public class multipleSelection : MonoBehaviour
             // the balance is zero or more.
             if (kickStart.mainMoney >= (currentMoney*50))
             {
-                int i = Name;
                 money += currentMoney;
-                for (int a = i; a < i + 10; a++)
+                for (int a = Name; a < Name + 10; a++)
                 {
                  
 
                         if (thousandml.all[a].gameObject.activeInHierarchy)
                         {
-                            thousandml.all[a].assignMoneyFuncOut(currentMoney, Focus);
+                            thousandml.all[a].assignMoneyFuncOut(currentMoney, focusCheck);
                         }
                     
 
@@ -87,7 +86,7 @@ public class multipleSelection : MonoBehaviour
                     if (thousandml.all[i].gameObject.activeInHierarchy)
                     {
 
-                        thousandml.all[i].assignMoneyFuncOut(-money, Focus);
+                        thousandml.all[i].assignMoneyFuncOut(-money, focusCheck);
                         
 
                     }

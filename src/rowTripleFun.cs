@@ -9,7 +9,6 @@ using UnityEngine.UI;
 [ExecuteInEditMode]
 public class rowTripleFun : MonoBehaviour
 {
-    int nextten;
     public thousandmainLogic trip;
 
     public void Update()
@@ -18,8 +17,7 @@ public class rowTripleFun : MonoBehaviour
         {
 
 
-            nextten = int.Parse( trip.allTarget[j].nameInt);
-            trip.allTarget[j].nameText.text = "A" + nextten.ToString();
+            trip.allTarget[j].nameText.text = "A" + int.Parse( trip.allTarget[j].nameInt).ToString();
         }
     }
 }

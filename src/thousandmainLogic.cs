@@ -2423,14 +2423,14 @@ public class thousandmainLogic : MonoBehaviour
                 Debug.Log(item.Key[1]);
                 if (!fThree)
                 {
-                    var one = int.Parse(item.Key[1].ToString());
-                    rowInts[one] -= item.Value * multiplyInts[one];
+                    var row = int.Parse(item.Key[1].ToString());
+                    rowInts[row] -= item.Value * multiplyInts[row];
                     Debug.Log("fthree");
                 }
                 else
                 {
-                    var one = int.Parse(item.Key[1].ToString());
-                    rowInts[one] -= item.Value;
+                    var row = int.Parse(item.Key[1].ToString());
+                    rowInts[row] -= item.Value;
                     Debug.Log("fthree");
                 }
             }
@@ -3203,8 +3203,8 @@ public class thousandmainLogic : MonoBehaviour
     {
         // The clicked object's name is the first cell of the row, so "30" assigns cells 30 to 39.
         // There must be ten cells from that index to the end of allTarget.
-        var parName = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-        for (int i = parName; i < parName + 10; i++)
+        var firstCell = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        for (int i = firstCell; i < firstCell + 10; i++)
         {
             allTarget[i].assignMoneyFunc();
         }
