@@ -1,5 +1,5 @@
-// The card game A2 screen (scene "card"), jobs 16 to 19 and its effects, through the start's builder
-// and the runner with the server stand-in.
+// The card game A2 screen (scene "card") and its effects, through the start's builder and the runner
+// with the server stand-in.
 using System;
 using System.Linq;
 using GameServer;

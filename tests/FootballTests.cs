@@ -1,4 +1,4 @@
-// Football screen (jobs 22 to 24), run through the start's "football" builder and the runner.
+// Football screen, run through the start's "football" builder and the runner.
 using System;
 using System.IO;
 using System.Linq;
@@ -14,7 +14,7 @@ public class FootballTests
 
     static int[] RowStakes(int row) => Logic().all.Skip(row * 10).Take(10).Select(c => c.Money).ToArray();
 
-    // Job 22: a row stake goes on each of its ten numbers at 5 points a unit, from the balance;
+    // A row stake goes on each of its ten numbers at 5 points a unit, from the balance;
     // retyping moves them by the difference; clearing gives it back; a stake the balance can't
     // cover is refused with the popup.
     [Fact]
@@ -41,7 +41,7 @@ public class FootballTests
         }
     }
 
-    // Job 23: the panel lists the draws from 15 minutes after the current one to 21:45; a print
+    // The panel lists the draws from 15 minutes after the current one to 21:45; a print
     // then makes one ticket per draw picked.
     [Fact]
     public void AdvancePanelListsTheComingDraws()
@@ -75,7 +75,7 @@ public class FootballTests
         }
     }
 
-    // Job 24: printing writes the ticket's PDF (number(draw time(points(.pdf) listing the staked
+    // Printing writes the ticket's PDF (number(draw time(points(.pdf) listing the staked
     // numbers and points, and the reprint panel lists it.
     [Fact]
     public void PrintWritesTheTicketPdfAndReprintListsIt()

@@ -1,4 +1,4 @@
-// Jobs 20 and 21: the horse race and the horse ticket, through the start's builders and the runner.
+// The horse race and the horse ticket, through the start's builders and the runner.
 using System.IO;
 using System.Linq;
 using System.Text;

@@ -1,4 +1,4 @@
-// Job 26: the login banner, fetched by loginImageCall on the sign-in stand-in (scene 0).
+// The login banner, fetched by loginImageCall on the sign-in stand-in (scene 0).
 using Xunit;
 
 public class LoginTests

@@ -1,4 +1,4 @@
-// Job 25: the results app (resultApk) through the start's "results" scene and the runner.
+// The results app (resultApk) through the start's "results" scene and the runner.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

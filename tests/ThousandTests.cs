@@ -1,4 +1,4 @@
-// Jobs 1 to 7 of the thousand, Titos and hockey screens (and rowTripleFun on tripleFun), run
+// The thousand, Titos and hockey screens (and rowTripleFun on tripleFun), run
 // through the start's builders and the runner with the server stand-in.
 using System;
 using System.Linq;
@@ -12,7 +12,7 @@ public class ThousandTests
     static string Line(string path, string shown) => path + ": " + shown;
 
     [Fact]
-    public void Job1_ScreensOpenOnBalanceResultsNextDrawAndCountdown()
+    public void ScreensOpenOnBalanceResultsNextDrawAndCountdown()
     {
         foreach (string scene in new[] { "thousand", "hockey" })
         {
@@ -40,7 +40,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job2_StakesOnCellsHeadersFamilyAndClear()
+    public void StakesOnCellsHeadersFamilyAndClear()
     {
         using (var s = new Session("thousand"))
         {
@@ -72,7 +72,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job3_SeriesAndSets()
+    public void SeriesAndSets()
     {
         using (var s = new Session("thousand"))
         {
@@ -104,7 +104,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job4_PlayModesAndFolds()
+    public void PlayModesAndFolds()
     {
         using (var s = new Session("hockey"))
         {
@@ -131,7 +131,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job5_ArrowsAndPageKeys()
+    public void ArrowsAndPageKeys()
     {
         using (var s = new Session("thousand"))
         {
@@ -148,7 +148,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job6_MotorMode()
+    public void MotorMode()
     {
         using (var s = new Session("hockey"))
         {
@@ -168,7 +168,7 @@ public class ThousandTests
     }
 
     [Fact]
-    public void Job7_AdvanceDraws()
+    public void AdvanceDraws()
     {
         using (var s = new Session("thousand"))
         {

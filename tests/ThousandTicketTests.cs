@@ -1,4 +1,4 @@
-// Jobs 8 to 15 of the thousand, Titos and hockey screens: tickets (save and print, delete, scan and
+// The thousand, Titos and hockey screens: tickets (save and print, delete, scan and
 // claim, reprint, text receipt), the results report, moving between screens and the draw's end, run
 // through the start's builders and the runner with the server stand-in.
 using System;
@@ -45,7 +45,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job08_PrintSavesTicketPdfAlsoOverAdvanceDrawsAndRefusesOnLowBalance()
+    public void PrintSavesTicketPdfAlsoOverAdvanceDrawsAndRefusesOnLowBalance()
     {
         using (var s = new Session("titos"))
         {
@@ -94,7 +94,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job09_DeleteCancelsTheLastTicketOrTheAdvanceTicketsWithRefund()
+    public void DeleteCancelsTheLastTicketOrTheAdvanceTicketsWithRefund()
     {
         using (var s = new Session("thousand"))
         {
@@ -126,7 +126,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job10_ScanShowsNotDeclaredThenTheWinWhichIsClaimedOnce()
+    public void ScanShowsNotDeclaredThenTheWinWhichIsClaimedOnce()
     {
         using (var s = new Session("titos"))
         {
@@ -154,7 +154,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job11_ResultsReportByDateTimeAndDraw()
+    public void ResultsReportByDateTimeAndDraw()
     {
         using (var s = new Session("thousand"))
         {
@@ -183,7 +183,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job12_ReprintListsTheReceiptsAndViewsOne()
+    public void ReprintListsTheReceiptsAndViewsOne()
     {
         using (var s = new Session("hockey"))
         {
@@ -200,7 +200,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job13_TextReceiptIsWrittenUnderPersistentDataPath()
+    public void TextReceiptIsWrittenUnderPersistentDataPath()
     {
         using (var s = new Session("titos"))
         {
@@ -213,7 +213,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job14_MovingBetweenScreens()
+    public void MovingBetweenScreens()
     {
         using (var s = new Session("titos"))
         {
@@ -232,7 +232,7 @@ public class ThousandTicketTests
     }
 
     [Fact]
-    public void Job15_DrawEndClosesBettingThenShowsNewResultsAndKicks()
+    public void DrawEndClosesBettingThenShowsNewResultsAndKicks()
     {
         using (var s = new Session("hockey"))
         {
