@@ -314,14 +314,6 @@ public class resultApk : MonoBehaviour
         string finalResult = "";
         results.Clear();
         resultsData.Clear();
-        for (int i = 0; i < resultObject.api_result.Length; i++)
-        {
-            for (int j = (i); j < i + 1; j++)
-            {
-                finalResult += resultObject.api_result[j].result;
-            }
-            finalResult = "";
-        }
 
         // Splits draws into two columns by alternating index. With 5 draws, result0 gets 0, 2 and
         // 4, and result1 gets 1 and 3. Each draw starts with "(  " so indiresultPress can split
